@@ -10,8 +10,6 @@ using System.Web;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
 using System.Security.Permissions;
-using Load_File;
-using Class_CRC;
 
 namespace 数据记录仪配置工具
 {

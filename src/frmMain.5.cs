@@ -13,7 +13,6 @@ namespace 数据记录仪配置工具
     public partial class frmMain : Form
     {
         #region 显示文本
-        public delegate void AppendRich_COM(object text);
         public static frmMain MyMainForm = null;
 
         #endregion

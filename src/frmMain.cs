@@ -15,6 +15,7 @@ namespace 数据记录仪配置工具
     public partial class frmMain : Form
     {
         frmAbout fmAbout = new frmAbout();
+        frmINFO fmINFO = null;
 
         public delegate void AppendRich_COM(object text);
 
@@ -131,6 +132,7 @@ namespace 数据记录仪配置工具
         {
             try
             {
+                fristRun_Timer.Enabled = false;
                 this.WindowState = FormWindowState.Maximized;
             }
             catch (Exception)
