@@ -11,14 +11,14 @@ namespace 数据记录仪配置工具
     public static class csInit
     {
         /// <summary>
-        /// The program's folder with a trailing separator, so CurrentDir + "Set.ini" names a file in it.
+        /// The program's folder (where its exe lies, whoever hosts it) with a trailing separator, so
+        /// CurrentDir + "Set.ini" names a file in it.
         /// </summary>
         public static string CurrentDir
         {
             get
             {
-                string dir = AppDomain.CurrentDomain.BaseDirectory;
-                return dir.EndsWith(Path.DirectorySeparatorChar.ToString()) ? dir : dir + Path.DirectorySeparatorChar;
+                return Path.GetDirectoryName(typeof(csInit).Assembly.Location) + Path.DirectorySeparatorChar;
             }
         }
 
