@@ -86,10 +86,10 @@ namespace 数据记录仪配置工具
                         list数据.Add(Doc2Hex_4字节(0));
                         break;
                     case "偶校验":
-                        list数据.Add(Doc2Hex_4字节(1));
+                        list数据.Add(Doc2Hex_4字节(2));
                         break;
                     case "奇校验":
-                        list数据.Add(Doc2Hex_4字节(2));
+                        list数据.Add(Doc2Hex_4字节(1));
                         break;
                     default:
                         AppendRichbox_COM("Error ---> 不支持此校验方式: " + SysConfig.校验方式 + 返回当前日期时间() + System.Environment.NewLine);
