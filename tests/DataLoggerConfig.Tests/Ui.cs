@@ -48,11 +48,13 @@ namespace 数据记录仪配置工具.Tests
             EnsureStarted();
             Exception error = null;
             T result = default(T);
-            marshal.Invoke(new MethodInvoker(() =>
+            IAsyncResult done = marshal.BeginInvoke(new MethodInvoker(() =>
             {
                 try { result = func(); }
                 catch (Exception e) { error = e; }
             }));
+            // A dialog nobody answers would block for ever; the run fails instead.
+            if (!done.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(120))) throw new TimeoutException("UI work did not finish in 120 s");
             if (error != null) ExceptionDispatchInfo.Capture(error is TargetInvocationException && error.InnerException != null ? error.InnerException : error).Throw();
             return result;
         }
@@ -130,6 +132,7 @@ namespace 数据记录仪配置工具.Tests
     sealed class Dialogs : IDisposable
     {
         public readonly List<string> Captions = new List<string>();
+        public readonly List<Exception> Errors = new List<Exception>();
         readonly Queue<string> answers;
         readonly Dictionary<Type, Action<Form>> handlers = new Dictionary<Type, Action<Form>>();
         readonly HashSet<Form> done = new HashSet<Form>();
@@ -169,9 +172,16 @@ namespace 数据记录仪配置工具.Tests
                 }
                 else if (handlers.ContainsKey(f.GetType()))
                 {
+                    // Posted, not run inside Tick, so the timer keeps answering the message boxes
+                    // that the handler's clicks open.
                     done.Add(f);
-                    try { handlers[f.GetType()](f); }
-                    finally { if (f.Visible) f.Close(); }
+                    Form form = f;
+                    form.BeginInvoke(new MethodInvoker(() =>
+                    {
+                        try { handlers[form.GetType()](form); }
+                        catch (Exception x) { Errors.Add(x); }
+                        finally { if (form.Visible) form.Close(); }
+                    }));
                 }
             }
         }
@@ -185,10 +195,12 @@ namespace 数据记录仪配置工具.Tests
             }
         }
 
+        /// <summary>Stops answering; a failed assertion inside a dialog handler fails the test here.</summary>
         public void Dispose()
         {
             timer.Stop();
             timer.Dispose();
+            if (Errors.Count > 0) ExceptionDispatchInfo.Capture(Errors[0]).Throw();
         }
     }
 
