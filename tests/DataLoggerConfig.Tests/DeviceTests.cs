@@ -108,13 +108,6 @@ namespace 数据记录仪配置工具.Tests
             }
         }
 
-        static string[][] Grids(frmMain f)
-        {
-            return new[] { f.dgv_系统参数, f.dgv_从机, f.dgv_从机参数 }
-                .SelectMany(g => g.Rows.Cast<DataGridViewRow>())
-                .Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => (c.Value ?? "").ToString()).ToArray()).ToArray();
-        }
-
         [Fact]
         public void Grids_written_to_the_logger_read_back_equal()
         {
@@ -129,12 +122,12 @@ namespace 数据记录仪配置工具.Tests
                     for (int i = 0; i < values.Length; i++) f.dgv_系统参数.Rows[i].Cells[1].Value = values[i];
                     Connect(f);
                     using (var d = new Dialogs()) { Ui.Click(f, "btn下载当前配置参数到主机_参数设置_Click"); Assert.Equal(new[] { "Success" }, d.Captions); }
-                    string[][] written = Grids(f);
+                    string[][] written = Slaves.Grids(f);
 
                     using (new Dialogs("Yes")) Ui.Click(f, "btn全部删除_Click");
                     Ui.Click(f, "删除系统参数值ToolStripMenuItem_Click");
                     using (var d = new Dialogs()) { Ui.Click(f, "btn取得主机配置参数到界面_参数设置_Click"); Assert.Equal(new[] { "Success" }, d.Captions); }
-                    Assert.Equal(written, Grids(f));
+                    Assert.Equal(written, Slaves.Grids(f));
                     Assert.Equal("奇校验", f.dgv_系统参数.Rows[2].Cells[1].Value);
                 });
             }

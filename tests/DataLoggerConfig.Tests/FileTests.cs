@@ -40,7 +40,7 @@ namespace 数据记录仪配置工具.Tests
                     f.dgv_系统参数.Rows[5].Cells[1].Value = "LOG";
                     var d = new Dialogs();
                     Assert.True(Check(f, d));
-                    string[][] before = Grids(f);
+                    string[][] before = Slaves.Grids(f);
                     using (d = new Dialogs()) Assert.True(cls_JSS.存储界面参数到文件(file));
                     Assert.Equal(new[] { "Success" }, d.Captions);
                     Assert.Contains("\"校验方式\":\"奇校验\"", File.ReadAllText(file));
@@ -48,16 +48,9 @@ namespace 数据记录仪配置工具.Tests
                     using (new Dialogs("Yes")) Ui.Click(f, "btn全部删除_Click");
                     Ui.Click(f, "删除系统参数值ToolStripMenuItem_Click");
                     Assert.True(cls_JSS.读取参数文件到界面(file));
-                    Assert.Equal(before, Grids(f));
+                    Assert.Equal(before, Slaves.Grids(f));
                 });
             }
-        }
-
-        static string[][] Grids(frmMain f)
-        {
-            return new[] { f.dgv_系统参数, f.dgv_从机, f.dgv_从机参数 }
-                .SelectMany(g => g.Rows.Cast<DataGridViewRow>())
-                .Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => (c.Value ?? "").ToString()).ToArray()).ToArray();
         }
 
         [Fact]

@@ -31,6 +31,14 @@ namespace 数据记录仪配置工具.Tests
             return g.Rows.Cast<DataGridViewRow>().Select(r => (r.Cells[column].Value ?? "").ToString()).ToArray();
         }
 
+        /// <summary>Every cell of the three parameter grids, row by row.</summary>
+        public static string[][] Grids(frmMain f)
+        {
+            return new[] { f.dgv_系统参数, f.dgv_从机, f.dgv_从机参数 }
+                .SelectMany(g => g.Rows.Cast<DataGridViewRow>())
+                .Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => (c.Value ?? "").ToString()).ToArray()).ToArray();
+        }
+
         public static void SetCell(frmConfig c, int row, string column, string value)
         {
             c.dgv_从机参数.Rows[row].Cells[column].Value = value;

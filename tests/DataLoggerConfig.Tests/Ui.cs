@@ -59,12 +59,6 @@ namespace 数据记录仪配置工具.Tests
             return result;
         }
 
-        /// <summary>Keeps the UI thread's loop running while the test thread waits.</summary>
-        public static void Wait(double seconds)
-        {
-            Thread.Sleep(TimeSpan.FromSeconds(seconds));
-        }
-
         /// <summary>Waits (outside the UI thread) until the condition, read on the UI thread, holds.</summary>
         public static bool WaitFor(Func<bool> condition, double seconds)
         {
@@ -75,17 +69,6 @@ namespace 数据记录仪配置工具.Tests
                 Thread.Sleep(100);
             }
             return Run(condition);
-        }
-
-        /// <summary>Pumps the UI thread's messages from inside a Run for the given time.</summary>
-        public static void Pump(double seconds)
-        {
-            DateTime end = DateTime.Now.AddSeconds(seconds);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(5);
-            }
         }
 
         public static object Call(object target, string method, params object[] args)
@@ -150,11 +133,6 @@ namespace 数据记录仪配置工具.Tests
         {
             handlers[typeof(T)] = f => handler((T)f);
             return this;
-        }
-
-        public bool Saw(string caption)
-        {
-            return Captions.Contains(caption);
         }
 
         void Tick(object sender, EventArgs e)
