@@ -182,8 +182,8 @@ namespace 数据记录仪配置工具.Tests
                 Ui.Run(() => Connect(f));
                 var d = Ui.Run(() => new Dialogs());
                 logger.Stop();
-                Assert.True(Ui.WaitFor(() => Ui.Get<Button>(f, "btn连接主机").Text == "连接主机", 10));
-                Ui.Run(() => { d.Dispose(); Assert.Equal(new[] { "Error" }, d.Captions); });
+                Assert.True(Ui.WaitFor(() => d.Captions.Count > 0, 10));
+                Ui.Run(() => { d.Dispose(); Assert.Equal(new[] { "Error" }, d.Captions); Assert.Equal("连接主机", Ui.Get<Button>(f, "btn连接主机").Text); });
             }
         }
 

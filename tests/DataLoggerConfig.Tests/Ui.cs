@@ -24,17 +24,24 @@ namespace 数据记录仪配置工具.Tests
             {
                 if (marshal != null) return;
                 var ready = new ManualResetEvent(false);
+                Exception failed = null;
                 var t = new Thread(() =>
                 {
-                    marshal = new Control();
-                    marshal.CreateControl();
+                    try
+                    {
+                        var c = new Control();
+                        c.CreateControl();
+                        marshal = c;
+                    }
+                    catch (Exception e) { failed = e; }
                     ready.Set();
-                    Application.Run();
+                    if (failed == null) Application.Run();
                 });
                 t.IsBackground = true;
                 t.SetApartmentState(ApartmentState.STA);
                 t.Start();
                 ready.WaitOne();
+                if (failed != null) throw new InvalidOperationException("no UI thread: " + failed.Message, failed);
             }
         }
 
