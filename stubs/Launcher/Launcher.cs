@@ -1,7 +1,11 @@
 // Stand-in for the Windows shell starting the program: loads DataLoggerConfig.exe, starts the
 // DataReceived pump (which Mono lacks), then runs the program from its own entry point.
+// As the shell would, it lets the program find its own dependencies: an assembly this domain
+// cannot find is loaded from <simple name>.dll beside DataLoggerConfig.exe (the launcher's
+// config and folder stand in for the program's, so its binding redirects do not apply).
 // Usage: mono Launcher.exe /abs/path/DataLoggerConfig.exe
 using System;
+using System.IO;
 using System.Reflection;
 
 namespace Stubs
@@ -16,6 +20,12 @@ namespace Stubs
                 Console.Error.WriteLine("usage: Launcher.exe <path of DataLoggerConfig.exe>");
                 return 2;
             }
+            string programDir = Path.GetDirectoryName(Path.GetFullPath(args[0]));
+            AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
+            {
+                string file = Path.Combine(programDir, new AssemblyName(e.Name).Name + ".dll");
+                return File.Exists(file) ? Assembly.LoadFrom(file) : null;
+            };
             Assembly program = Assembly.LoadFrom(args[0]);
             MethodInfo entry = program.EntryPoint;
             if (entry == null)
