@@ -40,16 +40,7 @@ namespace 数据记录仪配置工具
         /// </summary>
         public static bool IsDigital(string str)
         {
-            if (str == null || str.Length < 1)
-            {
-                return false;
-            }
-            for (int i = 0; i < str.Length; i++)
-            {
-                if (!"0123456789".Contains(str.Substring(i, 1)))
-                    return false;
-            }
-            return true;
+            return 只含(str, "0123456789");
         }
 
         /// <summary>
@@ -57,16 +48,7 @@ namespace 数据记录仪配置工具
         /// </summary>
         public static bool IsHex(string str)
         {
-            if (str == null || str.Length < 1)
-            {
-                return false;
-            }
-            for (int i = 0; i < str.Length; i++)
-            {
-                if (!"0123456789abcdef".Contains(str.Substring(i, 1).ToLower()))
-                    return false;
-            }
-            return true;
+            return 只含(str, "0123456789abcdef");
         }
 
         /// <summary>
@@ -75,13 +57,21 @@ namespace 数据记录仪配置工具
         /// </summary>
         public static bool illegalCharacter(string str)
         {
+            return 只含(str, "0123456789abcdefghijklmnopqrstuvwxyz_-.");
+        }
+
+        /// <summary>
+        /// True when str is not empty and each of its characters, lower-cased, is in 字符集.
+        /// </summary>
+        static bool 只含(string str, string 字符集)
+        {
             if (str == null || str.Length < 1)
             {
                 return false;
             }
             for (int i = 0; i < str.Length; i++)
             {
-                if (!"0123456789abcdefghijklmnopqrstuvwxyz_-.".Contains(str.Substring(i, 1).ToLower()))
+                if (!字符集.Contains(str.Substring(i, 1).ToLower()))
                     return false;
             }
             return true;
