@@ -1041,12 +1041,10 @@ namespace 数据记录仪配置工具
                             序号所在起始行 = i;
 
 
-                            // A match on the last row is a one-row block, and no later blank row
-                            // exists to set the end. So the end is set here, or it would stay -1.
-                            if (i == (dgv_从机参数.Rows.Count - 1))
-                            {
-                                序号所在终止行 = i;
-                            }
+                            // The block is at least this row; blank rows right after it extend the
+                            // end. Without a later blank row (the last row, or another 序号 next)
+                            // it is a one-row block, so the end is set here, or it would stay -1.
+                            序号所在终止行 = i;
                             // This resets the flag because blank rows right after the start row
                             // extend the block until another non-blank 序号 appears.
                             a_是否检查到其后有更多的序号 = false;
@@ -1074,9 +1072,8 @@ namespace 数据记录仪配置工具
                     }
                 }
 
-                // If the matched block runs to the end of the grid without a trailing blank row,
-                // only the single-row case above sets the end. Callers check both rows are >= 0
-                // before using them.
+                // A found 序号 always has an end row: its own row, or its last blank row. Callers
+                // check both rows are >= 0 before using them.
                 return true;
             }
             catch (Exception ee)
@@ -1175,10 +1172,7 @@ namespace 数据记录仪配置工具
                             起始行序号 = i;
 
 
-                            if (i == (dgv_从机参数.Rows.Count - 1))
-                            {
-                                终止行序号 = i;
-                            }
+                            终止行序号 = i;
                             a_是否检查到其后有更多的序号 = false;
                             continue;
                         }

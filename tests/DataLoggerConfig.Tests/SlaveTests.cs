@@ -83,6 +83,27 @@ namespace 数据记录仪配置工具.Tests
         }
 
         [Fact]
+        public void A_one_register_slave_followed_by_another_is_found_and_edited()
+        {
+            using (var w = new MainWindow())
+            {
+                var f = w.Form;
+                Ui.Run(() =>
+                {
+                    Slaves.Add(f, c => c.cmb寄存器数量.Text = "1");
+                    Slaves.Add(f);
+                    Slaves.Select(f, 0);
+                    using (var d = new Dialogs().On<frmConfig>(c => { c.cmb寄存器数量.Text = "2"; c.btn新增修改从机.PerformClick(); }))
+                    {
+                        Ui.Click(f, "btn修改从机_Click");
+                        Assert.Empty(d.Captions);
+                    }
+                    Assert.Equal(new[] { "1", "", "2", "", "" }, Slaves.Column(f.dgv_从机参数, "dgv_序号_从机参数"));
+                });
+            }
+        }
+
+        [Fact]
         public void Delete_renumbers_the_rest_and_delete_all_empties_both_grids()
         {
             using (var w = new MainWindow())
