@@ -739,8 +739,8 @@ namespace 数据记录仪配置工具
         public bool 判断数据源(string 名称, string 值)
         {
             // Reports whether 值 is an accepted value for setting 名称. The accepted sets are not
-            // always the ones offered by 绑定数据源: 文件新建方式 accepts "0".."100", and the interval
-            // accepts 100..20000 in steps of 100 (200 values).
+            // always the ones offered by 绑定数据源: 文件新建方式 also accepts "0".."100", and the
+            // interval accepts 100..20000 in steps of 100 (200 values).
             try
             {
                 ArrayList list数据源 = new ArrayList();
@@ -784,6 +784,8 @@ namespace 数据记录仪配置工具
                         break;
 
                     case "文件新建方式:":
+                        list数据源.Add("每天0点自动新建文件");
+                        list数据源.Add("指定条数自动新建文件");
                         for (int k = 0; k <= 100; k++)
                         {
                             list数据源.Add(k.ToString());

@@ -42,6 +42,21 @@ namespace 数据记录仪配置工具.Tests
         }
 
         [Fact]
+        public void Every_offered_choice_passes_the_save_rules()
+        {
+            using (var w = new MainWindow())
+            {
+                var f = w.Form;
+                Ui.Run(() =>
+                {
+                    foreach (int row in new[] { 1, 2, 3, 4, 7, 8 })
+                        foreach (string choice in Cell(f, row).Items)
+                            Assert.True(f.判断数据源(f.dgv_系统参数.Rows[row].Cells[0].Value.ToString(), choice), choice);
+                });
+            }
+        }
+
+        [Fact]
         public void Choosing_a_record_count_file_mode_clears_the_cell_and_asks_for_the_count()
         {
             using (var w = new MainWindow())
