@@ -263,8 +263,7 @@ namespace 数据记录仪配置工具
         /// </summary>
         public static List<单个从机详细参数> 所有详细参数(int 起始行, int 中止行, out string 三级结构体的数量)
         {
-            // Set before the try so the out value is "0" even when the method fails and returns
-            // null.
+            // Set before the try so the out value is "0" even when the method fails.
             三级结构体的数量 = "0";
 
             try
@@ -305,9 +304,9 @@ namespace 数据记录仪配置工具
             }
             catch (Exception)
             {
-                // Any failure, such as an empty cell or a row out of range, gives null rather than
-                // an exception. The caller stores that null into the device entry.
-                return null;
+                // Any failure, such as an empty cell or a row out of range, goes to the caller,
+                // whose catch reports it and stops the save or the write.
+                throw;
             }
         }
         #endregion

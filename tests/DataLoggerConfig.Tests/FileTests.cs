@@ -89,6 +89,28 @@ namespace 数据记录仪配置工具.Tests
         }
 
         [Fact]
+        public void Save_with_an_empty_register_cell_fails_and_writes_no_file()
+        {
+            string file = Files.Temp("emptycell.jm342dat");
+            File.Delete(file);
+            using (var w = new MainWindow())
+            {
+                var f = w.Form;
+                Ui.Run(() =>
+                {
+                    TwoSlaves(f);
+                    f.dgv_从机参数.Rows[1].Cells["dgv_数据后缀_从机参数"].Value = null;
+                    using (var d = new Dialogs())
+                    {
+                        Assert.False(cls_JSS.存储界面参数到文件(file));
+                        Assert.Equal(new[] { "Error" }, d.Captions);
+                    }
+                    Assert.False(File.Exists(file));
+                });
+            }
+        }
+
+        [Fact]
         public void Load_of_a_missing_or_empty_file_fails_with_a_message()
         {
             string empty = Files.Temp("empty.jm342dat");
