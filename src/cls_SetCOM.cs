@@ -616,7 +616,8 @@ namespace 数据记录仪配置工具
                     }
                     csInit.Pause(0.001f);
                 }
-                return true;
+                string[] DataReceived = tmpserialPort_设置串口_DataReceived.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                return DataReceived[7] == "01";
             }
             catch (Exception e)
             {

@@ -8,6 +8,7 @@
 // Usage: mono LoggerStub.exe [options] <pty path>
 //   --model TEXT          model string for command 04 (default JM342)
 //   --format-seconds N    how long a format (09) keeps the logger silent (default 3)
+//   --format-fails        a format (09) answers its failure frame (00 00) and formats nothing
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -25,6 +26,7 @@ namespace Stubs
         const string version = "V1.0.0";
         const ulong sdBytes = 7948206080UL;
         static double formatSeconds = 3;
+        static bool formatFails;
 
         static TimeSpan clockOffset = TimeSpan.Zero;
         static DateTime silentUntil = DateTime.MinValue;
@@ -41,6 +43,7 @@ namespace Stubs
                     {
                         case "--model": model = args[++i]; break;
                         case "--format-seconds": formatSeconds = double.Parse(args[++i], CultureInfo.InvariantCulture); break;
+                        case "--format-fails": formatFails = true; break;
                         default: path = args[i]; break;
                     }
                 }
@@ -51,7 +54,7 @@ namespace Stubs
             }
             if (path == null)
             {
-                Console.Error.WriteLine("usage: LoggerStub.exe [--model M] [--format-seconds N] <pty>");
+                Console.Error.WriteLine("usage: LoggerStub.exe [--model M] [--format-seconds N] [--format-fails] <pty>");
                 return 2;
             }
             // The pty end is a character device: plain unbuffered FileStreams, one per direction.
@@ -150,6 +153,7 @@ namespace Stubs
                     for (int i = 0; i < 8; i++) answer[1 + i] = (byte)(sdBytes >> (56 - 8 * i));
                     break;
                 case 0x09:
+                    if (formatFails) { answer = new byte[] { 0x00, 0x00 }; break; }
                     answer = new byte[] { 0x00, 0x01 };
                     silentUntil = DateTime.Now.AddSeconds(formatSeconds);
                     break;

@@ -109,6 +109,25 @@ namespace 数据记录仪配置工具.Tests
         }
 
         [Fact]
+        public void A_format_the_logger_refuses_is_reported_as_failed()
+        {
+            using (var logger = new Logger("--format-fails"))
+            using (var w = new MainWindow())
+            {
+                var f = w.Form;
+                Ui.Run(() =>
+                {
+                    Connect(f);
+                    using (var d = new Dialogs("Yes", "OK", "OK"))
+                    {
+                        Ui.Click(f, "btn格式化SD卡_Click");
+                        Assert.Equal(new[] { "询问", "警告", "Error" }, d.Captions);
+                    }
+                });
+            }
+        }
+
+        [Fact]
         public void Grids_written_to_the_logger_read_back_equal()
         {
             using (var logger = new Logger())
