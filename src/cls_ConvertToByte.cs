@@ -130,8 +130,8 @@ namespace 数据记录仪配置工具
                 //文件名的前缀 结构体中时char[32] 32字节
                 if (SysConfig.文件名的前缀 != "")
                 {
-                    // The 32 limit counts characters, but padding uses Encoding.Default bytes, so
-                    // multibyte characters can still fit the check and overrun 32 bytes.
+                    // The 32 limit counts characters; illegalCharacter lets only one-byte
+                    // characters through, so that is also the byte count the padding uses.
                     if ((SysConfig.文件名的前缀.Length > 32)|| !csInit.illegalCharacter(SysConfig.文件名的前缀))
                     {
                         AppendRichbox_COM("Error ---> 文件名的前缀长度大于32或含非法字符: " + SysConfig.文件名的前缀 + 返回当前日期时间() + System.Environment.NewLine);
@@ -326,12 +326,12 @@ namespace 数据记录仪配置工具
                         结构体长度 += 4;
                         if (SysConfig.all单个从机[i].all从机参数[j].数据列名称 != "")
                         {
-                            // This limit is in characters and not encoded bytes, unlike the prefix
-                            // and suffix checks.
-                            if (SysConfig.all单个从机[i].all从机参数[j].数据列名称.Length > 32)
+                            // The limit is on encoded bytes, like the prefix and suffix checks,
+                            // because the field is a fixed 32 bytes.
+                            if (Encoding.Default.GetBytes(SysConfig.all单个从机[i].all从机参数[j].数据列名称).Length > 32)
                             {
-                                AppendRichbox_COM("Error ---> 数据列名称长度大于32字符: " + SysConfig.all单个从机[i].all从机参数[j].数据列名称 + 返回当前日期时间() + System.Environment.NewLine);
-                                MessageBox.Show("数据列名称长度大于32字符:" + SysConfig.all单个从机[i].all从机参数[j].数据列名称, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                AppendRichbox_COM("Error ---> 数据列名称长度大于32字节: " + SysConfig.all单个从机[i].all从机参数[j].数据列名称 + 返回当前日期时间() + System.Environment.NewLine);
+                                MessageBox.Show("数据列名称长度大于32字节:" + SysConfig.all单个从机[i].all从机参数[j].数据列名称, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 return false;
                             }
                         }
