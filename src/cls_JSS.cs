@@ -558,7 +558,7 @@ namespace 数据记录仪配置工具
                                 // gives "#0.00", so 55.4 shows as "55.40". A non-numeric value
                                 // makes int.Parse throw, which aborts the preview through the
                                 // outer catch.
-                                string formatstring = "#0." + 0.ToString().PadRight(int.Parse(小数位数), '0');
+                                string formatstring = "#0." + "".PadRight(int.Parse(小数位数), '0');
                                 fmMain.dgw预览.Rows[i].Cells[j].Value = 详细参数_预览产生随机数用[j].数据前缀 + GetRandomNumber(10.0, 100, int.Parse(小数位数)).ToString(formatstring) + 详细参数_预览产生随机数用[j].数据后缀;
 
                             }
@@ -699,7 +699,7 @@ namespace 数据记录仪配置工具
                             string 小数位数 = 详细参数_预览产生随机数用[j].小数位数;
                             if (小数位数 != "")
                             {
-                                string formatstring = "#0." + 0.ToString().PadRight(int.Parse(小数位数), '0');
+                                string formatstring = "#0." + "".PadRight(int.Parse(小数位数), '0');
                                 frm预览.dgw预览.Rows[i].Cells[j].Value = 详细参数_预览产生随机数用[j].数据前缀 + GetRandomNumber(10.0, 100, int.Parse(小数位数)).ToString(formatstring) + 详细参数_预览产生随机数用[j].数据后缀;
 
                             }
@@ -740,6 +740,7 @@ namespace 数据记录仪配置工具
                 // Blocks until the dialog closes, so the success line is logged only after the
                 // user dismisses it.
                 frm预览.ShowDialog();
+                frm预览.Dispose();
 
                 AppendRichbox_COM("INFO ---> 预览从机: " + 序号 + ",到界面成功." + 返回当前日期时间() + Environment.NewLine);
 
@@ -887,7 +888,7 @@ namespace 数据记录仪配置工具
                             string 小数位数 = 详细参数_预览产生随机数用[j].小数位数;
                             if (小数位数 != "")
                             {
-                                string formatstring = "#0." + 0.ToString().PadRight(int.Parse(小数位数), '0');
+                                string formatstring = "#0." + "".PadRight(int.Parse(小数位数), '0');
                                 frm预览.dgw预览.Rows[i].Cells[j].Value = 详细参数_预览产生随机数用[j].数据前缀 + GetRandomNumber(10.0, 100, int.Parse(小数位数)).ToString(formatstring) + 详细参数_预览产生随机数用[j].数据后缀;
 
                             }
@@ -924,6 +925,7 @@ namespace 数据记录仪配置工具
                 frm预览.dgw预览.Update();
                 frm预览.dgw预览.ClearSelection();
                 frm预览.ShowDialog();
+                frm预览.Dispose();
 
                 AppendRichbox_COM("INFO ---> 预览所有从机到界面成功." + 返回当前日期时间() + Environment.NewLine);
 

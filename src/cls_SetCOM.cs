@@ -2147,7 +2147,7 @@ namespace 数据记录仪配置工具
                             string str = list名称[j].小数位数;
                             if (str != "")
                             {
-                                string fmt = "#0." + 0.ToString().PadRight(int.Parse(str), '0');
+                                string fmt = "#0." + "".PadRight(int.Parse(str), '0');
                                 fmMain.dgw预览.Rows[i].Cells[j].Value = list名称[j].数据前缀 + cls_JSS.GetRandomNumber(10, 100, int.Parse(str)).ToString(fmt) + list名称[j].数据后缀; 
                             }
                             else { fmMain.dgw预览.Rows[i].Cells[j].Value = list名称[j].数据前缀 + cls_JSS.GetRandomNumber(10, 100, 0).ToString() +  list名称[j].数据后缀;}
