@@ -1384,8 +1384,8 @@ namespace 数据记录仪配置工具
                     iTimes++;
                     AddressDUT = AddressDUT + 4;
                 }
-                AddressDUT = AddressDUT + 4;
                 配置参数.结构体偏移地址 = cls_ConvertToByte.sHex2Doc(DUT配置参数[AddressDUT].ToString() + DUT配置参数[AddressDUT + 1].ToString() + DUT配置参数[AddressDUT + 2].ToString() + DUT配置参数[AddressDUT + 3].ToString());
+                AddressDUT = AddressDUT + 4;
                 // b.添加不是第3级结构体的数据列名称
                 if ((配置参数.设备数量!="") && (csInit.IsDigital(配置参数.设备数量)))
                 {
