@@ -9,15 +9,18 @@ namespace 数据记录仪配置工具
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
             base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
-            // The grid reuses one editing control for its cells, and handlers are added each time
-            // a cell enters edit mode.
+            // The grid reuses one editing control for its cells. The handlers are static and
+            // removed before they are added, so each stays attached once however many cells are
+            // edited.
             ComboBox cb = (ComboBox)this.DataGridView.EditingControl;
             if (cb != null)
             {
                 // DropDown lets the user type a value that is not in the list.
                 cb.DropDownStyle = ComboBoxStyle.DropDown;
                 cb.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+                cb.Validating -= new CancelEventHandler(comboBox_Validating);
                 cb.Validating += new CancelEventHandler(comboBox_Validating);
+                cb.KeyPress -= new KeyPressEventHandler(comboBox_KeyPress);
                 cb.KeyPress += new KeyPressEventHandler(comboBox_KeyPress);// 限制输入条件
             }
         }
@@ -74,7 +77,7 @@ namespace 数据记录仪配置工具
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        void comboBox_Validating(object sender, CancelEventArgs e)
+        static void comboBox_Validating(object sender, CancelEventArgs e)
         {
 
             DataGridViewComboBoxEditingControl dataGridViewComboBoxEditingControl = (DataGridViewComboBoxEditingControl)sender;
@@ -122,7 +125,7 @@ namespace 数据记录仪配置工具
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        void comboBox_KeyPress(object sender, KeyPressEventArgs e)
+        static void comboBox_KeyPress(object sender, KeyPressEventArgs e)
         {
             DataGridViewComboBoxEditingControl dataGridViewComboBoxEditingControl = (DataGridViewComboBoxEditingControl)sender;
             if (dataGridViewComboBoxEditingControl.EditingControlRowIndex == (int)Table_Rows.波特率
@@ -157,7 +160,7 @@ namespace 数据记录仪配置工具
         /// </summary>
         /// <param name="str"></param>
         /// <returns></returns>
-        bool IsDigital(string str)
+        static bool IsDigital(string str)
         {
             // An empty string is not a number.
             if (str.Length < 1)
@@ -194,7 +197,7 @@ namespace 数据记录仪配置工具
         /// </summary>
         /// <param name="str"></param>
         /// <returns></returns>
-        bool illegalCharacter(string str)
+        static bool illegalCharacter(string str)
         {
             // Returns true when every character is a digit, an ASCII letter, '_' or '-'; an empty
             // string returns false.

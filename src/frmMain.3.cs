@@ -219,7 +219,7 @@ namespace 数据记录仪配置工具
                             dgv_从机参数.Rows.RemoveAt(i);
                         }
                     }
-                    itotal = i_所有操作完毕后的条数;
+                    itotal = s单个从机.all从机参数.Count;
                 }
                 else//新增
                 {
@@ -900,17 +900,17 @@ namespace 数据记录仪配置工具
             if (!(e.RowIndex == 0 || e.RowIndex == 5 || e.RowIndex == 6))
                 return;
 
-            Brush gridBrush = new SolidBrush(this.dgv_系统参数.GridColor);
+            using (Brush gridBrush = new SolidBrush(this.dgv_系统参数.GridColor))
             using (Pen gridLinePen = new Pen(gridBrush))
             {
-                e.Graphics.FillRectangle(new SolidBrush(Color.LightSteelBlue), e.CellBounds);
-                e.Graphics.DrawLine(new Pen(Color.LightSkyBlue, 1), e.CellBounds.Left, e.CellBounds.Bottom, e.CellBounds.Left, e.CellBounds.Top);
-                e.Graphics.DrawLine(new Pen(Color.LightSkyBlue, 1), e.CellBounds.Left, e.CellBounds.Bottom, e.CellBounds.Right, e.CellBounds.Bottom);
-                e.Graphics.DrawLine(new Pen(Color.LightSkyBlue, 1), e.CellBounds.Right, e.CellBounds.Top, e.CellBounds.Right, e.CellBounds.Bottom);
-                e.Graphics.DrawLine(new Pen(Color.LightSkyBlue, 1), e.CellBounds.Left, e.CellBounds.Top, e.CellBounds.Right, e.CellBounds.Top);
+                e.Graphics.FillRectangle(Brushes.LightSteelBlue, e.CellBounds);
+                e.Graphics.DrawLine(Pens.LightSkyBlue, e.CellBounds.Left, e.CellBounds.Bottom, e.CellBounds.Left, e.CellBounds.Top);
+                e.Graphics.DrawLine(Pens.LightSkyBlue, e.CellBounds.Left, e.CellBounds.Bottom, e.CellBounds.Right, e.CellBounds.Bottom);
+                e.Graphics.DrawLine(Pens.LightSkyBlue, e.CellBounds.Right, e.CellBounds.Top, e.CellBounds.Right, e.CellBounds.Bottom);
+                e.Graphics.DrawLine(Pens.LightSkyBlue, e.CellBounds.Left, e.CellBounds.Top, e.CellBounds.Right, e.CellBounds.Top);
                 if (e.Value != null)
                 {
-                    e.Graphics.DrawString(e.Value.ToString(), e.CellStyle.Font, new SolidBrush(Color.Black), e.CellBounds.X + 2, e.CellBounds.Y + 5, StringFormat.GenericDefault);
+                    e.Graphics.DrawString(e.Value.ToString(), e.CellStyle.Font, Brushes.Black, e.CellBounds.X + 2, e.CellBounds.Y + 5, StringFormat.GenericDefault);
                 }
             }
             // Handled stops the default painting from drawing over the custom fill and text.

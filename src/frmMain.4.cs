@@ -43,8 +43,10 @@ namespace 数据记录仪配置工具
         public void ComboBox_SelectedIndexChanged_系统参数(object sender, EventArgs e)
         {
             ComboBox cbx = sender as ComboBox;
-            // Each selection change adds one more Leave subscription. Leave then removes this
-            // selection handler, so it does not stay attached to the reused editing control.
+            // The Leave subscription is made once (removed first, so selection changes do not
+            // stack it). Leave then removes this selection handler, so it does not stay attached
+            // to the reused editing control.
+            cbx.Leave -= new EventHandler(combox_Leave_系统参数);
             cbx.Leave += new EventHandler(combox_Leave_系统参数);
             try
             {
@@ -534,6 +536,7 @@ namespace 数据记录仪配置工具
                 "详细参数是否存在: " + (存档参数.all单个从机[i].序号是否存在 == false ? "不存在" : "存在") + Environment.NewLine +
                 "序号所在起始行: " + 存档参数.all单个从机[i].序号所在起始行 + Environment.NewLine +
                 "序号所在终止行: " + 存档参数.all单个从机[i].序号所在终止行, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            btn下载当前配置参数到主机_参数设置.Enabled = true;
                             b互斥 = false; return;
                         }
 

@@ -688,6 +688,7 @@ namespace 数据记录仪配置工具
 
         private void button1_Click(object sender, EventArgs e)
         {
+            if (dgv_从机参数.Rows.Count < 3) return;
             dgv_从机参数.Rows.Insert(3, new object[] { "x", "xx" });//测试用
         }
 
@@ -997,6 +998,7 @@ namespace 数据记录仪配置工具
                 {
                     cls_JSS.存储界面参数到文件(sfd.FileName.ToString());
                 }
+                sfd.Dispose();
 
                 btn保存当前配置参数到文件_参数设置.Enabled = true;
             }
