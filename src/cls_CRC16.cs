@@ -131,11 +131,10 @@ namespace 数据记录仪配置工具
         /// <returns></returns>
         public static string 反转字符串(string original)
         {
-            // Reverses characters, not bytes: "55 AA" becomes "AA 55" only because the pairs are
-            // symmetric around the space.
-            char[] charArray = original.ToCharArray();
-            Array.Reverse(charArray);
-            return new string(charArray);
+            // Reverses the space-separated bytes: "12 34" becomes "34 12".
+            string[] bytes = original.Split(' ');
+            Array.Reverse(bytes);
+            return string.Join(" ", bytes);
         }
         /// <summary>
         /// 进行串口传送，字符串进行CRC校验

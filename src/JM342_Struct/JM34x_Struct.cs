@@ -57,9 +57,8 @@ namespace JM342_Struct
                 SysConfig.RegRead[i].RegData_Offset = 0;
                 SysConfig.RegRead[i].RegData_Offset += SysConfig.BytesCnt;
                 SysConfig.RegRead[i].RegData_Offset += SysConfig.RegRead_Count * SysConfig.RegRead[i].BytesCnt;
-                // Uses the size of RegRead[0].RegData[0] for every data entry, so read entry 0
-                // needs at least one data entry.
-                SysConfig.RegRead[i].RegData_Offset += SysConfig.RegRead[0].RegData[0].BytesCnt * Allreg_Count;
+                // Every data entry has the same size, so the earlier ones take size * count.
+                SysConfig.RegRead[i].RegData_Offset += new RegData_Def().BytesCnt * Allreg_Count;
                 // Advanced after the offset is computed, so it counts only the data entries of
                 // earlier reads.
                 Allreg_Count += SysConfig.RegRead[i].RegData_Count;
