@@ -48,19 +48,19 @@ namespace 数据记录仪配置工具
                 // start at 0xFF.
                 Byte CRC16Lo, CRC16Hi;
                 Byte SaveHi, SaveLo;
-                byte Flag;
+                byte Mask;
                 CRC16Lo = 0xFF;
                 CRC16Hi = 0xFF;
-                Flag = 0x01;
+                Mask = 0x01;
                 // 多项式 x16+x15+x2+1 (0xA001) 生成     
-                byte CL = 0xA0, CH = 0x01;
+                byte CH = 0xA0, CL = 0x01;
                 // An empty array skips the loop and returns the initial FF FF.
                 foreach (byte current in data)
                 {
                     // Each data byte enters the low byte, so bits are processed least significant
                     // first.
                     CRC16Lo ^= current;
-                    for (int Flag2 = 0; Flag2 <= 7; Flag2++)
+                    for (int bit = 0; bit <= 7; bit++)
                     {
                         // Both bytes are saved before shifting, because the carry from high to low
                         // and the feedback test both need the bits before the shift.
@@ -70,16 +70,16 @@ namespace 数据记录仪配置工具
                         CRC16Lo = (Byte)(CRC16Lo >> 1);
                         // The bit shifted out of the high byte becomes bit 7 of the low byte,
                         // making the two bytes act as one 16-bit right shift.
-                        if ((SaveHi & Flag) == Flag)
+                        if ((SaveHi & Mask) == Mask)
                         {
                             CRC16Lo |= 0x80;
                         }
                         // When the bit shifted out of the register is 1, the polynomial is XORed
                         // in.
-                        if ((SaveLo & Flag) == Flag)
+                        if ((SaveLo & Mask) == Mask)
                         {
-                            CRC16Hi ^= CL;
-                            CRC16Lo ^= CH;
+                            CRC16Hi ^= CH;
+                            CRC16Lo ^= CL;
                         }
                     }
                 }
@@ -150,12 +150,12 @@ namespace 数据记录仪配置工具
                 String CRCSTR = HEX字符串.Substring(HEX字符串.Length - 5).Trim();
                 // Input shorter than five characters makes Substring throw, which is reported as
                 // false.
-                String RESTR = HEX字符串.Substring(0, HEX字符串.Length - 5).Trim();
-                byte[] RESTR22 = GetByteArray(RESTR, ' ');
+                String 数据部分 = HEX字符串.Substring(0, HEX字符串.Length - 5).Trim();
+                byte[] 数据字节 = GetByteArray(数据部分, ' ');
                 // Always compared in low-byte-first order, and the comparison is case-sensitive,
                 // so the CRC in the input must be upper case.
-                String SSS = CRC16_C(RESTR22);
-                if (SSS != CRCSTR)
+                String 计算的CRC = CRC16_C(数据字节);
+                if (计算的CRC != CRCSTR)
                 {
                     return false;
                 }
