@@ -538,7 +538,7 @@ namespace 数据记录仪配置工具
                 // only added here.
                 for (int i = 0; i < 22; i++)
                 {
-                    int 当前行 = fmMain.dgw预览.Rows.Add();
+                    fmMain.dgw预览.Rows.Add();
                     for (int j = 0; j < fmMain.dgw预览.Columns.Count; j++)
                     {
                         if (j == 0)
@@ -718,10 +718,10 @@ namespace 数据记录仪配置工具
                 {
                     for (int i = 1; i < frm预览.dgw预览.Columns.Count; i++)
                     {
-                        Byte[] a = Encoding.Default.GetBytes(frm预览.dgw预览.Columns[i].HeaderText);
-                        if (a.Length * 8 > 100)
+                        Byte[] 标题字节 = Encoding.Default.GetBytes(frm预览.dgw预览.Columns[i].HeaderText);
+                        if (标题字节.Length * 8 > 100)
                         {
-                            frm预览.dgw预览.Columns[i].Width = (a.Length * 8);
+                            frm预览.dgw预览.Columns[i].Width = (标题字节.Length * 8);
                         }
                     }
                 }
@@ -905,10 +905,10 @@ namespace 数据记录仪配置工具
                     // Starts at 1 so the frozen time column keeps its 170-pixel width.
                     for (int i = 1; i < frm预览.dgw预览.Columns.Count; i++)
                     {
-                        Byte[] a = Encoding.Default.GetBytes(frm预览.dgw预览.Columns[i].HeaderText);
-                        if (a.Length * 8 > 100)
+                        Byte[] 标题字节 = Encoding.Default.GetBytes(frm预览.dgw预览.Columns[i].HeaderText);
+                        if (标题字节.Length * 8 > 100)
                         {
-                            frm预览.dgw预览.Columns[i].Width = (a.Length * 8);
+                            frm预览.dgw预览.Columns[i].Width = (标题字节.Length * 8);
                         }
                     }
                 }
@@ -947,8 +947,7 @@ namespace 数据记录仪配置工具
         /// </summary>
         public static double GetRandomNumber(double minimum, double maximum, int Len)
         {
-            double roundresult = Math.Round(random.NextDouble() * (maximum - minimum) + minimum, Len);
-            return roundresult;
+            return Math.Round(random.NextDouble() * (maximum - minimum) + minimum, Len);
         }
         #endregion
 
