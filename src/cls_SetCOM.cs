@@ -201,8 +201,7 @@ namespace 数据记录仪配置工具
             {
                 sun += bs[i];
             }
-            byte outdata = (byte)(sun & 0xFF);
-            return outdata;
+            return (byte)(sun & 0xFF);
         }
         #endregion
 
@@ -245,11 +244,11 @@ namespace 数据记录仪配置工具
                 string 系统状态 = "";
                 string SD卡状态 = "";
                 string ConfigPath = csInit.CurrentDir + "Set.ini";
-                string stmp = IniFunc.GetString("SerialPort", "Name", "", ConfigPath).Trim().ToUpper();
-                if (stmp != "")
+                string 上次通讯串口 = IniFunc.GetString("SerialPort", "Name", "", ConfigPath).Trim().ToUpper();
+                if (上次通讯串口 != "")
                 {
                     if (serialPort_设置串口.IsOpen) { serialPort_设置串口.Close(); csInit.Pause(0.01f); }
-                    if (!初始化串口(stmp, "115200")) { return false; }
+                    if (!初始化串口(上次通讯串口, "115200")) { return false; }
 
                     try
                     {
@@ -261,8 +260,8 @@ namespace 数据记录仪配置工具
                     }
                     if (取得系统状态(out 系统状态, out SD卡状态, true))
                     {
-                        通讯串口 = stmp;
-                        IniFunc.WriteString("SerialPort", "Name", stmp, ConfigPath);
+                        通讯串口 = 上次通讯串口;
+                        IniFunc.WriteString("SerialPort", "Name", 上次通讯串口, ConfigPath);
                         goto 扫描串口完成;
                     }
                     else { goto 扫描主机串口; }
@@ -271,7 +270,7 @@ namespace 数据记录仪配置工具
                 string[] ComList = SerialPort.GetPortNames();
                 for (int i = 0; (i < ComList.Length); i++)
                 {
-                    if ((stmp != "") && (ComList[i].ToString().ToUpper() == stmp)) { continue; }
+                    if ((上次通讯串口 != "") && (ComList[i].ToString().ToUpper() == 上次通讯串口)) { continue; }
 
                     if (serialPort_设置串口.IsOpen) { serialPort_设置串口.Close(); csInit.Pause(0.01f); }
                     if (!初始化串口(ComList[i].ToString().ToUpper(), "115200")) { continue; }
@@ -874,7 +873,7 @@ namespace 数据记录仪配置工具
                         break;
                 }
                 UInt64 u64SD = Convert.ToUInt64((DataReceived[7].ToString() + DataReceived[8].ToString() + DataReceived[9].ToString() + DataReceived[10].ToString() + DataReceived[11].ToString() + DataReceived[12].ToString() + DataReceived[13].ToString() + DataReceived[14].ToString()), 16);
-                SD卡容量 = ((double)u64SD * 0.000000001).ToString("0.000") + " G";
+                SD卡容量 = (u64SD * 0.000000001).ToString("0.000") + " G";
                 return true;
             }
             catch (Exception e)
@@ -1183,11 +1182,11 @@ namespace 数据记录仪配置工具
         /// <summary>
         /// 发送每一包的配置信息到主机: 55 AA 01 03 asdfadsfadf
         /// </summary>
-        /// <param name="hex配置数据">55AA指令</param>
+        /// <param name="hex发送指令">55AA指令</param>
         /// <param name="DUT返回数据"></param>
         /// <param name="是否校验">true=要校验,否则不校验</param>
         /// <returns>成功或失败True</returns>
-        private static bool 发送配置信息到主机(string hex配置数据, out string DUT返回数据, bool 是否校验 = true)
+        private static bool 发送配置信息到主机(string hex发送指令, out string DUT返回数据, bool 是否校验 = true)
         {
             DUT返回数据 = "";
             try
@@ -1195,7 +1194,7 @@ namespace 数据记录仪配置工具
                 serialPort_设置串口.DiscardOutBuffer();
                 serialPort_设置串口.DiscardInBuffer();
                 tmpserialPort_设置串口_DataReceived = "";
-                发送数据(hex配置数据);
+                发送数据(hex发送指令);
 
                 int i = 0;
                 while (true)
@@ -1810,36 +1809,36 @@ namespace 数据记录仪配置工具
             {
                 List<string> 返回数据 = new List<string>(); 返回数据.Clear();
                 int Count = 0;
-                uint stotal = 0;
-                string hextotal = "";
-                string Hex_获取配置参数命令 = (Count * 1024).ToString("X").PadLeft(8, '0');
-                string 发送给主机的配置需求 = "5A A5 01 02 00 04 " + Hex_获取配置参数命令.Substring(0, 2) + " " + Hex_获取配置参数命令.Substring(2, 2) + " " + Hex_获取配置参数命令.Substring(4, 2) + " " + Hex_获取配置参数命令.Substring(6, 2) + " ";
+                uint u总配置文件大小 = 0;
+                string hex总配置文件大小 = "";
+                string Hex_偏移地址 = (Count * 1024).ToString("X").PadLeft(8, '0');
+                string 发送给主机的配置需求 = "5A A5 01 02 00 04 " + Hex_偏移地址.Substring(0, 2) + " " + Hex_偏移地址.Substring(2, 2) + " " + Hex_偏移地址.Substring(4, 2) + " " + Hex_偏移地址.Substring(6, 2) + " ";
                 string str_CRC16_hex = cls_CRC16.Get_CRC16_string(发送给主机的配置需求, false);
                 string hex发送指令 = 发送给主机的配置需求 + str_CRC16_hex;
                 Count = Count + 1;
                 string DUT返回数据 = "";
-                if (!发送读取配置信息指令到主机(hex发送指令, out DUT返回数据, out hextotal, true))
+                if (!发送读取配置信息指令到主机(hex发送指令, out DUT返回数据, out hex总配置文件大小, true))
                 {
                     AppendRichbox_COM("Error ---> 发送读取配置信息指令到主机失败,次数: " + Count.ToString() + 返回当前日期时间() + System.Environment.NewLine);
                     return false;
                 }
                 返回数据.Add(DUT返回数据);
-                stotal = uint.Parse(hextotal, System.Globalization.NumberStyles.HexNumber);
+                u总配置文件大小 = uint.Parse(hex总配置文件大小, System.Globalization.NumberStyles.HexNumber);
 
-                if (stotal > 1024)
+                if (u总配置文件大小 > 1024)
                 {
-                    UInt32 Quotient = stotal / 1024;
-                    UInt32 Remaider = stotal % 1024;
+                    UInt32 Quotient = u总配置文件大小 / 1024;
+                    UInt32 Remaider = u总配置文件大小 % 1024;
                     for (int i = 1; i < Quotient; i++)
                     {
-                        Hex_获取配置参数命令 = (Count * 1024).ToString("X").PadLeft(8, '0');
-                        发送给主机的配置需求 = "5A A5 01 02 00 04 " + Hex_获取配置参数命令.Substring(0, 2) + " " + Hex_获取配置参数命令.Substring(2, 2) + " " + Hex_获取配置参数命令.Substring(4, 2) + " " + Hex_获取配置参数命令.Substring(6, 2) + " ";
+                        Hex_偏移地址 = (Count * 1024).ToString("X").PadLeft(8, '0');
+                        发送给主机的配置需求 = "5A A5 01 02 00 04 " + Hex_偏移地址.Substring(0, 2) + " " + Hex_偏移地址.Substring(2, 2) + " " + Hex_偏移地址.Substring(4, 2) + " " + Hex_偏移地址.Substring(6, 2) + " ";
                         str_CRC16_hex = cls_CRC16.Get_CRC16_string(发送给主机的配置需求, false);
                         hex发送指令 = 发送给主机的配置需求 + str_CRC16_hex;
 
                         DUT返回数据 = "";
                         Count = Count + 1;
-                        if (!发送读取配置信息指令到主机(hex发送指令, out DUT返回数据, out hextotal, true))
+                        if (!发送读取配置信息指令到主机(hex发送指令, out DUT返回数据, out hex总配置文件大小, true))
                         {
                             AppendRichbox_COM("Error ---> 发送读取配置信息指令到主机失败,次数: " + Count.ToString() + 返回当前日期时间() + System.Environment.NewLine);
                             return false;
@@ -1848,13 +1847,13 @@ namespace 数据记录仪配置工具
                     }
                     if (Remaider > 0)
                     {
-                        Hex_获取配置参数命令 = (Count * 1024).ToString("X").PadLeft(8, '0');
-                        发送给主机的配置需求 = "5A A5 01 02 00 04 " + Hex_获取配置参数命令.Substring(0, 2) + " " + Hex_获取配置参数命令.Substring(2, 2) + " " + Hex_获取配置参数命令.Substring(4, 2) + " " + Hex_获取配置参数命令.Substring(6, 2) + " ";
+                        Hex_偏移地址 = (Count * 1024).ToString("X").PadLeft(8, '0');
+                        发送给主机的配置需求 = "5A A5 01 02 00 04 " + Hex_偏移地址.Substring(0, 2) + " " + Hex_偏移地址.Substring(2, 2) + " " + Hex_偏移地址.Substring(4, 2) + " " + Hex_偏移地址.Substring(6, 2) + " ";
                         str_CRC16_hex = cls_CRC16.Get_CRC16_string(发送给主机的配置需求, false);
                         hex发送指令 = 发送给主机的配置需求 + str_CRC16_hex;
                         DUT返回数据 = "";
                         Count = Count + 1;
-                        if (!发送读取配置信息指令到主机(hex发送指令, out DUT返回数据, out hextotal, true))
+                        if (!发送读取配置信息指令到主机(hex发送指令, out DUT返回数据, out hex总配置文件大小, true))
                         {                           
                             AppendRichbox_COM("Error ---> 发送读取配置信息指令到主机失败,次数: " + Count.ToString() + 返回当前日期时间() + System.Environment.NewLine);
                             return false;
@@ -1879,12 +1878,12 @@ namespace 数据记录仪配置工具
         /// <summary>
         /// 发送读取配置信息指令到主机
         /// </summary>
-        /// <param name="hex配置数据">发送地址等信息</param>
+        /// <param name="hex发送指令">发送地址等信息</param>
         /// <param name="DUT返回数据">DUT返回数据留空</param>
         /// <param name="s总配置文件大小">返回主机配置文件的总大小</param>
         /// <param name="是否校验">true=要校验,否则不校验</param>
         /// <returns>成功或失败True</returns>
-        private static bool 发送读取配置信息指令到主机(string hex配置数据, out string DUT返回数据, out string s总配置文件大小, bool 是否校验 = true)
+        private static bool 发送读取配置信息指令到主机(string hex发送指令, out string DUT返回数据, out string s总配置文件大小, bool 是否校验 = true)
         {
             DUT返回数据 = "";
             s总配置文件大小 = "";
@@ -1893,7 +1892,7 @@ namespace 数据记录仪配置工具
                 serialPort_设置串口.DiscardOutBuffer();
                 serialPort_设置串口.DiscardInBuffer();
                 tmpserialPort_设置串口_DataReceived = "";
-                发送数据(hex配置数据);
+                发送数据(hex发送指令);
 
                 int i = 0;
                 while (true)
@@ -2135,7 +2134,7 @@ namespace 数据记录仪配置工具
                 }
                 for (int i = 0; i < 22; i++)
                 {
-                    int cc = fmMain.dgw预览.Rows.Add();
+                    fmMain.dgw预览.Rows.Add();
                     for (int j = 0; j < fmMain.dgw预览.Columns.Count; j++)
                     {
                         if (j == 0) 
@@ -2144,11 +2143,11 @@ namespace 数据记录仪配置工具
                         }
                         else
                         {
-                            string str = list名称[j].小数位数;
-                            if (str != "")
+                            string 小数位数 = list名称[j].小数位数;
+                            if (小数位数 != "")
                             {
-                                string fmt = "#0." + "".PadRight(int.Parse(str), '0');
-                                fmMain.dgw预览.Rows[i].Cells[j].Value = list名称[j].数据前缀 + cls_JSS.GetRandomNumber(10, 100, int.Parse(str)).ToString(fmt) + list名称[j].数据后缀; 
+                                string fmt = "#0." + "".PadRight(int.Parse(小数位数), '0');
+                                fmMain.dgw预览.Rows[i].Cells[j].Value = list名称[j].数据前缀 + cls_JSS.GetRandomNumber(10, 100, int.Parse(小数位数)).ToString(fmt) + list名称[j].数据后缀; 
                             }
                             else { fmMain.dgw预览.Rows[i].Cells[j].Value = list名称[j].数据前缀 + cls_JSS.GetRandomNumber(10, 100, 0).ToString() +  list名称[j].数据后缀;}
 
@@ -2191,12 +2190,12 @@ namespace 数据记录仪配置工具
                 fmMain.statust通讯串口.BackColor = SystemColors.Control;
 
                 string ConfigPath = csInit.CurrentDir + "Set.ini";
-                string stmp = IniFunc.GetString("SerialPort", "Name", "", ConfigPath).Trim().ToUpper();
-                if (stmp != "")
+                string 上次通讯串口 = IniFunc.GetString("SerialPort", "Name", "", ConfigPath).Trim().ToUpper();
+                if (上次通讯串口 != "")
                 {
-                    AppendRichbox_COM("INFO ---> 扫描主机串口: " + stmp + " ..." + 返回当前日期时间() + System.Environment.NewLine);
+                    AppendRichbox_COM("INFO ---> 扫描主机串口: " + 上次通讯串口 + " ..." + 返回当前日期时间() + System.Environment.NewLine);
                     if (serialPort_设置串口.IsOpen) { serialPort_设置串口.Close(); csInit.Pause(0.01f); }
-                    if (!初始化串口(stmp, "115200")) { return false; }
+                    if (!初始化串口(上次通讯串口, "115200")) { return false; }
 
                     try
                     {
@@ -2208,17 +2207,17 @@ namespace 数据记录仪配置工具
                     }
                     if (检查通讯())
                     {
-                        sCom = stmp;
-                        IniFunc.WriteString("SerialPort", "Name", stmp, ConfigPath);
+                        sCom = 上次通讯串口;
+                        IniFunc.WriteString("SerialPort", "Name", 上次通讯串口, ConfigPath);
                         goto 扫描串口完成;
                     }
-                    AppendRichbox_COM("Error ---> 扫描主机串口: " + stmp + " ... 失败." + 返回当前日期时间() + System.Environment.NewLine);
+                    AppendRichbox_COM("Error ---> 扫描主机串口: " + 上次通讯串口 + " ... 失败." + 返回当前日期时间() + System.Environment.NewLine);
                 }
             扫描主机串口:
                 string[] ComList = SerialPort.GetPortNames();
                 for (int i = 0; (i < ComList.Length); i++)
                 {
-                    if ((stmp != "") && (ComList[i].ToString().ToUpper() == stmp)) { continue; }
+                    if ((上次通讯串口 != "") && (ComList[i].ToString().ToUpper() == 上次通讯串口)) { continue; }
                     AppendRichbox_COM("INFO ---> 扫描主机串口: " + ComList[i].ToString().ToUpper() + " ..." + 返回当前日期时间() + System.Environment.NewLine);
 
                     if (serialPort_设置串口.IsOpen) { serialPort_设置串口.Close(); csInit.Pause(0.01f); }
