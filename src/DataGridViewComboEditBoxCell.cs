@@ -33,27 +33,26 @@ namespace 数据记录仪配置工具
                 if (value != null && value.ToString().Trim() != String.Empty)
                 {
                     // Typed values that pass the checks are added to Items so the base combo cell
-                    // accepts them instead of raising a data error. Rows 0, 4, 5 and 6 here must
-                    // match the Table_Rows values used in comboBox_Validating.
+                    // accepts them instead of raising a data error.
                     if (Items.IndexOf(value) == -1)
                     {
-                        if (rowIndex == 0 || rowIndex == 4 || rowIndex == 5 || rowIndex==6)
+                        if (rowIndex == (int)Table_Rows.波特率 || rowIndex == (int)Table_Rows.文件新建方式 || rowIndex == (int)Table_Rows.保存文件前缀 || rowIndex == (int)Table_Rows.记录频率间隔_ms)
                         {
                             switch (rowIndex)
                             {
-                                case 0:
+                                case (int)Table_Rows.波特率:
                                     if (!IsDigital((string)value)) return base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
                                     // IsDigital allows at most nine digits in practice, so Parse
                                     // does not overflow; 4800..921600 is the accepted range.
                                     if (UInt32.Parse((string)value) < 4800 || UInt32.Parse((string)value) > 921600) return base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
                                     break;
-                                case 4:
+                                case (int)Table_Rows.文件新建方式:
                                     if (!IsDigital((string)value)) return base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
                                     break;
-                                case 5:
-                                    if (!illegalCharacter((string)value)) return base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
+                                case (int)Table_Rows.保存文件前缀:
+                                    if (!IsLegalCharacter((string)value)) return base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
                                     break;
-                                case 6:
+                                case (int)Table_Rows.记录频率间隔_ms:
                                     if (!IsDigital((string)value)) return base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
                                     // Values from 1000 up to the upper limit are accepted; with
                                     // the nine-character limit the effective maximum is 999999999.
@@ -83,15 +82,15 @@ namespace 数据记录仪配置工具
             DataGridViewComboBoxEditingControl dataGridViewComboBoxEditingControl = (DataGridViewComboBoxEditingControl)sender;
             // An empty edit is left as it is.
             if (dataGridViewComboBoxEditingControl.Text.Trim() == String.Empty) return;
-            DataGridView dataGridView = (DataGridView)dataGridViewComboBoxEditingControl.EditingControlDataGridView;
+            DataGridView dataGridView = dataGridViewComboBoxEditingControl.EditingControlDataGridView;
 
-            object valueToFind = dataGridViewComboBoxEditingControl.Text;
-            if (((ComboBox)dataGridViewComboBoxEditingControl).Items.IndexOf(valueToFind) == -1)
+            string valueToFind = dataGridViewComboBoxEditingControl.Text;
+            if (dataGridViewComboBoxEditingControl.Items.IndexOf(valueToFind) == -1)
             {
                 if (dataGridViewComboBoxEditingControl.EditingControlRowIndex != (int)Table_Rows.波特率 &&
-                    dataGridViewComboBoxEditingControl.EditingControlRowIndex != (int)Table_Rows.采集延时 &&
+                    dataGridViewComboBoxEditingControl.EditingControlRowIndex != (int)Table_Rows.文件新建方式 &&
                     dataGridViewComboBoxEditingControl.EditingControlRowIndex != (int)Table_Rows.保存文件前缀 &&
-                    dataGridViewComboBoxEditingControl.EditingControlRowIndex != (int)Table_Rows.数据源容量)
+                    dataGridViewComboBoxEditingControl.EditingControlRowIndex != (int)Table_Rows.记录频率间隔_ms)
 
                 {
                     return;
@@ -99,18 +98,18 @@ namespace 数据记录仪配置工具
                 switch (dataGridViewComboBoxEditingControl.EditingControlRowIndex)
                 {
                     case ((int)Table_Rows.波特率):
-                        if (!IsDigital((string)valueToFind)) return;
-                        if (UInt32.Parse((string)valueToFind) < 4800 || UInt32.Parse((string)valueToFind) > 921600) return;
+                        if (!IsDigital(valueToFind)) return;
+                        if (UInt32.Parse(valueToFind) < 4800 || UInt32.Parse(valueToFind) > 921600) return;
                         break;
-                    case ((int)Table_Rows.采集延时):
-                        if (!IsDigital((string)valueToFind)) return;
+                    case ((int)Table_Rows.文件新建方式):
+                        if (!IsDigital(valueToFind)) return;
                         break;
                     case ((int)Table_Rows.保存文件前缀):
-                        if (!illegalCharacter((string)valueToFind)) return;
+                        if (!IsLegalCharacter(valueToFind)) return;
                         break;
-                    case ((int)Table_Rows.数据源容量):
-                        if (!IsDigital((string)valueToFind)) return;
-                        if (UInt32.Parse((string)valueToFind) < 1000 || UInt32.Parse((string)valueToFind) > 2147483648) return;
+                    case ((int)Table_Rows.记录频率间隔_ms):
+                        if (!IsDigital(valueToFind)) return;
+                        if (UInt32.Parse(valueToFind) < 1000 || UInt32.Parse(valueToFind) > 2147483648) return;
                         break;
                     default:
                         return;
@@ -129,9 +128,9 @@ namespace 数据记录仪配置工具
         {
             DataGridViewComboBoxEditingControl dataGridViewComboBoxEditingControl = (DataGridViewComboBoxEditingControl)sender;
             if (dataGridViewComboBoxEditingControl.EditingControlRowIndex == (int)Table_Rows.波特率
-                || dataGridViewComboBoxEditingControl.EditingControlRowIndex == (int)Table_Rows.数据源容量)
+                || dataGridViewComboBoxEditingControl.EditingControlRowIndex == (int)Table_Rows.记录频率间隔_ms)
             {
-                // 限制输入条件为 0--9的数字,波特率,数据源容量限制长度为9个字符.
+                // 限制输入条件为 0--9的数字,波特率,记录频率间隔限制长度为9个字符.
                 dataGridViewComboBoxEditingControl.MaxLength = 9;
                 if (e.KeyChar != 8 && (e.KeyChar < '0' || e.KeyChar > '9'))
                 {
@@ -142,7 +141,7 @@ namespace 数据记录仪配置工具
             if (dataGridViewComboBoxEditingControl.EditingControlRowIndex == (int)Table_Rows.保存文件前缀)
             {
                 dataGridViewComboBoxEditingControl.MaxLength = 32;
-                // This only filters typed keys; pasted text is checked later by illegalCharacter.
+                // This only filters typed keys; pasted text is checked later by IsLegalCharacter.
                 if (Char.IsLetterOrDigit(e.KeyChar) || e.KeyChar == '\b' || e.KeyChar == '-' || e.KeyChar == '_')
                 {
                     e.Handled = false;
@@ -169,7 +168,7 @@ namespace 数据记录仪配置工具
             }
             for (int i = 0; i < str.Length; i++)
             {
-                if (!"0123456789".Contains(str.Substring(i, 1).ToString()))
+                if (!"0123456789".Contains(str.Substring(i, 1)))
                     return false;
             }
             return true;
@@ -187,7 +186,7 @@ namespace 数据记录仪配置工具
             }
             for (int i = 0; i < str.Length; i++)
             {
-                if (!"abcdefghijklmnopqrstuvwxyz".Contains(str.Substring(i, 1).ToLower().ToString()))
+                if (!"abcdefghijklmnopqrstuvwxyz".Contains(str.Substring(i, 1).ToLower()))
                     return false;
             }
             return true;
@@ -197,7 +196,7 @@ namespace 数据记录仪配置工具
         /// </summary>
         /// <param name="str"></param>
         /// <returns></returns>
-        static bool illegalCharacter(string str)
+        static bool IsLegalCharacter(string str)
         {
             // Returns true when every character is a digit, an ASCII letter, '_' or '-'; an empty
             // string returns false.
@@ -207,7 +206,7 @@ namespace 数据记录仪配置工具
             }
             for (int i = 0; i < str.Length; i++)
             {
-                if (!("0123456789abcdefghijklmnopqrstuvwxyz_-".ToLower().Contains(str.Substring(i, 1).ToLower())))
+                if (!("0123456789abcdefghijklmnopqrstuvwxyz_-".Contains(str.Substring(i, 1).ToLower())))
                     return false;
             }
             return true;

@@ -10,8 +10,7 @@ namespace 数据记录仪配置工具
     {
         public DataGridViewComboEditBoxColumn()
         {
-            DataGridViewComboEditBoxCell Template = new DataGridViewComboEditBoxCell();
-            this.CellTemplate = Template;
+            this.CellTemplate = new DataGridViewComboEditBoxCell();
         }
     }
 }

@@ -130,9 +130,9 @@ namespace 数据记录仪配置工具
                 //文件名的前缀 结构体中时char[32] 32字节
                 if (SysConfig.文件名的前缀 != "")
                 {
-                    // The 32 limit counts characters; illegalCharacter lets only one-byte
+                    // The 32 limit counts characters; IsLegalCharacter lets only one-byte
                     // characters through, so that is also the byte count the padding uses.
-                    if ((SysConfig.文件名的前缀.Length > 32)|| !csInit.illegalCharacter(SysConfig.文件名的前缀))
+                    if ((SysConfig.文件名的前缀.Length > 32)|| !csInit.IsLegalCharacter(SysConfig.文件名的前缀))
                     {
                         AppendRichbox_COM("Error ---> 文件名的前缀长度大于32或含非法字符: " + SysConfig.文件名的前缀 + 返回当前日期时间() + System.Environment.NewLine);
                         MessageBox.Show("文件名的前缀长度大于32或含非法字符:" + SysConfig.文件名的前缀, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -170,7 +170,7 @@ namespace 数据记录仪配置工具
                 //配置信息版本号 16字节
                 if (SysConfig.配置信息版本号 != "")
                 {
-                    if ((SysConfig.配置信息版本号.Length > 16) || !csInit.illegalCharacter(SysConfig.配置信息版本号))
+                    if ((SysConfig.配置信息版本号.Length > 16) || !csInit.IsLegalCharacter(SysConfig.配置信息版本号))
                     {
                         AppendRichbox_COM("Error ---> 配置信息版本号长度大于16或含非法字符: " + SysConfig.配置信息版本号 + 返回当前日期时间() + System.Environment.NewLine);
                         MessageBox.Show("配置信息版本号长度大于16或含非法字符:" + SysConfig.配置信息版本号, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -193,8 +193,8 @@ namespace 数据记录仪配置工具
                 list数据.Add(Doc2Hex_4字节(结构体长度));
                 // Maps each device index to the list position of its placeholder next-pointer,
                 // which is patched in the second pass.
-                Hashtable htTemp = new Hashtable();
-                htTemp.Clear();
+                Hashtable ht指针位置 = new Hashtable();
+                ht指针位置.Clear();
                 //单个从机 szRecordListType
                 for (int i = 0; i < SysConfig.all单个从机.Count; i++)
                 {
@@ -267,14 +267,14 @@ namespace 数据记录仪配置工具
                     // This placeholder is not valid hex; it must be replaced in the second pass
                     // before the list is joined.
                     list数据.Add("XX XX XX XX");//结构体指针，指向下一个要赋值的128字节开始处的单个从机
-                    htTemp.Add(i,list数据.Count - 1);//把索引作为key，list数据list的index
+                    ht指针位置.Add(i,list数据.Count - 1);//把索引作为key，list数据list的index
                 }
                 // Second pass: the device's pointer gets the running offset, which is where that
                 // device's parameter blocks begin. For example, with one device and 104 header
                 // bytes, the first pointer is 152.
                 for (int i = 0; i < SysConfig.all单个从机.Count; i++)
                 {
-                    int index = Int32.Parse(htTemp[i].ToString());
+                    int index = Int32.Parse(ht指针位置[i].ToString());
                     //修改单个从机的数据长度
                     list数据[index] = Doc2Hex_4字节(结构体长度);
                     // Rows whose data type is blank or "---" are skipped entirely and add no
@@ -489,19 +489,19 @@ namespace 数据记录仪配置工具
 
         #region ASCII码16进制转换
         //十进制转换为4个字节16进制
-        private static string Doc2Hex_4字节(Int32 十进制字符串)
+        private static string Doc2Hex_4字节(Int32 十进制数)
         {
             try
             {
                 // A negative value gives "FFFFFFFF"-style two's complement, which is already 8
                 // digits, so the padding is a no-op for it.
-                string str4字节十六进制 = 十进制字符串.ToString("X").PadLeft(8, '0');
+                string str4字节十六进制 = 十进制数.ToString("X").PadLeft(8, '0');
                 // The byte pairs are reversed to little-endian, so 9600 (0x00002580) becomes "80
                 // 25 00 00".
                 return str4字节十六进制.Substring(6, 2) + " " + str4字节十六进制.Substring(4, 2) + " " + str4字节十六进制.Substring(2, 2) + " " + str4字节十六进制.Substring(0, 2);
             }
             catch (Exception ex) {
-                AppendRichbox_COM("Error ---> 转换" + 十进制字符串.ToString() + "到4个字节的16进制字符串发生异常: " + ex.Message + 返回当前日期时间() + System.Environment.NewLine);
+                AppendRichbox_COM("Error ---> 转换" + 十进制数.ToString() + "到4个字节的16进制字符串发生异常: " + ex.Message + 返回当前日期时间() + System.Environment.NewLine);
                 return "";
             }
            

@@ -55,7 +55,7 @@ namespace 数据记录仪配置工具
         /// True when every character is a digit, an ASCII letter, '_', '-' or '.'; an empty string
         /// returns false. The '.' lets the version number (V1.0.0, the only one offered) pass.
         /// </summary>
-        public static bool illegalCharacter(string str)
+        public static bool IsLegalCharacter(string str)
         {
             return 只含(str, "0123456789abcdefghijklmnopqrstuvwxyz_-.");
         }

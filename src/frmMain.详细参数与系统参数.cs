@@ -896,8 +896,7 @@ namespace 数据记录仪配置工具
             if (e.RowIndex == -1)
                 return;
 
-            // These indices follow the row order built in 初始化系统参数: 波特率, 文件名的前缀 and 记录频率间隔(毫秒).
-            if (!(e.RowIndex == 0 || e.RowIndex == 5 || e.RowIndex == 6))
+            if (!(e.RowIndex == (int)Table_Rows.波特率 || e.RowIndex == (int)Table_Rows.保存文件前缀 || e.RowIndex == (int)Table_Rows.记录频率间隔_ms))
                 return;
 
             using (Brush gridBrush = new SolidBrush(this.dgv_系统参数.GridColor))
