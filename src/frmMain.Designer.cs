@@ -49,7 +49,7 @@ namespace 数据记录仪配置工具
             this.contextMenuStrip_记录 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.清空ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.文本方式查看ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.lbl测试状态 = new System.Windows.Forms.Label();
+            this.lbl通讯记录 = new System.Windows.Forms.Label();
             this.linkLabel1 = new System.Windows.Forms.LinkLabel();
             this.tabControl1 = new System.Windows.Forms.TabControl();
             this.tabPage1 = new System.Windows.Forms.TabPage();
@@ -313,7 +313,7 @@ namespace 数据记录仪配置工具
             // 
             this.pnl记录.Controls.Add(this.linkLabel1);
             this.pnl记录.Controls.Add(this.richTextBoxCOM);
-            this.pnl记录.Controls.Add(this.lbl测试状态);
+            this.pnl记录.Controls.Add(this.lbl通讯记录);
             this.pnl记录.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.pnl记录.Location = new System.Drawing.Point(0, 557);
             this.pnl记录.Name = "pnl记录";
@@ -352,16 +352,16 @@ namespace 数据记录仪配置工具
             this.文本方式查看ToolStripMenuItem.Text = "文本方式查看";
             this.文本方式查看ToolStripMenuItem.Click += new System.EventHandler(this.文本方式查看ToolStripMenuItem_Click);
             // 
-            // lbl测试状态
+            // lbl通讯记录
             // 
-            this.lbl测试状态.Dock = System.Windows.Forms.DockStyle.Top;
-            this.lbl测试状态.Location = new System.Drawing.Point(0, 0);
-            this.lbl测试状态.Name = "lbl测试状态";
-            this.lbl测试状态.Size = new System.Drawing.Size(908, 20);
-            this.lbl测试状态.TabIndex = 0;
-            this.lbl测试状态.Text = "通讯记录 (双击以文本方式查看)";
-            this.lbl测试状态.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.lbl测试状态.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.lbl测试状态_MouseDoubleClick);
+            this.lbl通讯记录.Dock = System.Windows.Forms.DockStyle.Top;
+            this.lbl通讯记录.Location = new System.Drawing.Point(0, 0);
+            this.lbl通讯记录.Name = "lbl通讯记录";
+            this.lbl通讯记录.Size = new System.Drawing.Size(908, 20);
+            this.lbl通讯记录.TabIndex = 0;
+            this.lbl通讯记录.Text = "通讯记录 (双击以文本方式查看)";
+            this.lbl通讯记录.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.lbl通讯记录.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.lbl通讯记录_MouseDoubleClick);
             // 
             // linkLabel1
             // 
@@ -813,9 +813,9 @@ namespace 数据记录仪配置工具
             this.dgw预览.RowTemplate.Height = 23;
             this.dgw预览.Size = new System.Drawing.Size(724, 434);
             this.dgw预览.TabIndex = 1;
-            this.dgw预览.CellMouseUp += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgw生产信息_CellMouseUp);
-            this.dgw预览.MouseClick += new System.Windows.Forms.MouseEventHandler(this.dgw生产信息_MouseClick);
-            this.dgw预览.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dgw生产信息_MouseDown);
+            this.dgw预览.CellMouseUp += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgw预览_CellMouseUp);
+            this.dgw预览.MouseClick += new System.Windows.Forms.MouseEventHandler(this.dgw预览_MouseClick);
+            this.dgw预览.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dgw预览_MouseDown);
             // 
             // pnl预览按钮
             // 
@@ -1310,7 +1310,7 @@ namespace 数据记录仪配置工具
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip_记录;
         private System.Windows.Forms.ToolStripMenuItem 清空ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 文本方式查看ToolStripMenuItem;
-        private System.Windows.Forms.Label lbl测试状态;
+        private System.Windows.Forms.Label lbl通讯记录;
         private System.Windows.Forms.LinkLabel linkLabel1;
         private System.Windows.Forms.TabControl tabControl1;
         private System.Windows.Forms.TabPage tabPage1;

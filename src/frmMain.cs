@@ -23,7 +23,7 @@ namespace 数据记录仪配置工具
 
         public 从机参数 s单个从机 = new 从机参数();//用于保存从机信号,便于计算从机数量
 
-        int i系统断开状态 = 0;//用于检测系统当前状态,如果6次都断开,则判定系统异常
+        int i系统断开次数 = 0;//用于检测系统当前状态,如果6次都断开,则判定系统异常
         bool 断开连接是否提示 = true;//用于判断在断开连接时进行提示与否
 
         private object lockThis = new object();//锁
@@ -453,7 +453,7 @@ namespace 数据记录仪配置工具
                 bool b查询结果 = cls_SetCOM.取得系统状态(out s系统状态, out sSD卡状态);
                 if (b查询结果)
                 {
-                    i系统断开状态 = 0;
+                    i系统断开次数 = 0;
                     if (s系统状态 == "正常")
                     {
                         status系统状态.BackColor = Color.LightGreen;
@@ -483,11 +483,11 @@ namespace 数据记录仪配置工具
                 }
                 else
                 {
-                    i系统断开状态++;
+                    i系统断开次数++;
                     // The device is dropped after two failed status queries in a row. Any
                     // successful query resets the count to zero, so only consecutive failures
                     // count.
-                    if (i系统断开状态 >= 2)
+                    if (i系统断开次数 >= 2)
                     {
                         // This is cleared before the disconnect so btn连接主机_Click skips its own
                         // "已断开" message box. Only the disconnect error below is shown.
@@ -504,7 +504,7 @@ namespace 数据记录仪配置工具
             }
         }
 
-        private void lbl测试状态_MouseDoubleClick(object sender, MouseEventArgs e)
+        private void lbl通讯记录_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             // Nothing is saved or opened when the log is empty.
             if (richTextBoxCOM.Text != "")
@@ -586,7 +586,7 @@ namespace 数据记录仪配置工具
 
 
         #endregion
-        private void dgw生产信息_CellMouseUp(object sender, DataGridViewCellMouseEventArgs e)
+        private void dgw预览_CellMouseUp(object sender, DataGridViewCellMouseEventArgs e)
         {
             if (e.Button == MouseButtons.Right)
             {
@@ -597,7 +597,7 @@ namespace 数据记录仪配置工具
             }
         }
 
-        private void dgw生产信息_MouseDown(object sender, MouseEventArgs e)
+        private void dgw预览_MouseDown(object sender, MouseEventArgs e)
         {
             DataGridView dgw = sender as DataGridView;
             var dataGridViewRow = GetClickedRow(dgw, e.Y);
@@ -608,7 +608,7 @@ namespace 数据记录仪配置工具
             }
         }
 
-        private void dgw生产信息_MouseClick(object sender, MouseEventArgs e)
+        private void dgw预览_MouseClick(object sender, MouseEventArgs e)
         {
             DataGridView dgw = sender as DataGridView;
             var dataGridViewRow = GetClickedRow(dgw, e.Y);
@@ -707,8 +707,8 @@ namespace 数据记录仪配置工具
                     // enabled again on both the failure path and the success path.
                     btn连接主机.Enabled = false;
 
-                    bool b查询结果 = true;
-                    if (!cls_SetCOM.连接主机(ref b查询结果))
+                    bool b是否弹出提示 = true;
+                    if (!cls_SetCOM.连接主机(ref b是否弹出提示))
                     {
                         MessageBox.Show("连接主机设备失败,请检查是否上电或接线正常.", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         btn连接主机.Enabled = true;
@@ -730,7 +730,7 @@ namespace 数据记录仪配置工具
                     // The failure count, the mutex flag and the disconnect prompt are all reset on
                     // every new connection, so state from an earlier session or an aborted write
                     // cannot block polling.
-                    i系统断开状态 = 0;
+                    i系统断开次数 = 0;
                     b互斥 = false;//防止多线程访问,解锁
                     断开连接是否提示 = true;
                     // The caption changes last. The timer starts polling only once everything
@@ -827,11 +827,11 @@ namespace 数据记录仪配置工具
                     return;
                 }
 
-                系统参数 g设置线程参数 = new 系统参数();
+                系统参数 配置参数 = new 系统参数();
                 // The parameter struct is cleared before loading, so fields missing from the file
                 // do not carry over values from an earlier load.
-                cls_JSS.清空参数变量(ref g设置线程参数);
-                bool b查询结果 = cls_JSS.读取设置从dat文件(ref g设置线程参数, txt配置参数文件路径_主机操作.Text);
+                cls_JSS.清空参数变量(ref 配置参数);
+                bool b查询结果 = cls_JSS.读取设置从dat文件(ref 配置参数, txt配置参数文件路径_主机操作.Text);
                 if (b查询结果 == false)
                 {
 
@@ -840,7 +840,7 @@ namespace 数据记录仪配置工具
                     return;
                 }
 
-                b查询结果 = cls_SetCOM.写入配置信息到主机(ref g设置线程参数);
+                b查询结果 = cls_SetCOM.写入配置信息到主机(ref 配置参数);
                 if (b查询结果 == false)
                 {
                     btn写入当前载入的文件配置参数到主机_主机操作.Enabled = true;
@@ -996,7 +996,7 @@ namespace 数据记录仪配置工具
                 sfd.InitialDirectory = csInit.CurrentDir + "Model";//设置上来的默认路径为Application.StartupPath
                 if (sfd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    cls_JSS.存储界面参数到文件(sfd.FileName.ToString());
+                    cls_JSS.存储界面参数到文件(sfd.FileName);
                 }
                 sfd.Dispose();
 

@@ -119,13 +119,12 @@ namespace 数据记录仪配置工具
                 }
 
                 int firstVisibleRowIndex = dgv.FirstDisplayedScrollingRowIndex;
-                // DisplayedRowCount counts shown rows, including a partly shown one. It is used as
-                // a count of visible rows to test, not as an index.
-                int lastVisibleRowIndex = dgv.DisplayedRowCount(true);
+                // DisplayedRowCount counts shown rows, including a partly shown one.
+                int displayedRowCount = dgv.DisplayedRowCount(true);
 
                 // i counts only visible rows tested. firstVisibleRowIndex advances past hidden
                 // rows too, so hidden rows do not use up the count of displayed rows.
-                for (int i = 1; i <= lastVisibleRowIndex; )
+                for (int i = 1; i <= displayedRowCount; )
                 {
                     if (dgv.Rows[firstVisibleRowIndex].Visible)
                     {
@@ -227,7 +226,7 @@ namespace 数据记录仪配置工具
                     frmConfig.fmMain = this;
                     frmConfig.Text = "新增从机 ---> 序号: " + s单个从机.序号;                    
 
-                    frmConfig.cmb从机地址.Text = s单个从机.序号.ToString().PadLeft(2, '0');
+                    frmConfig.cmb从机地址.Text = s单个从机.序号.PadLeft(2, '0');
 
 
                     // Lets the dialog enforce the 128-register total against the rows already
@@ -241,7 +240,7 @@ namespace 数据记录仪配置工具
                     }
                     else
                     {
-                        frmConfig.cmb寄存器数量.Text = (128 - (int)dgv_从机参数.Rows.Count).ToString();
+                        frmConfig.cmb寄存器数量.Text = (128 - dgv_从机参数.Rows.Count).ToString();
                     }
 
                     frmConfig.txt起始地址.Text = "3000";
@@ -289,7 +288,7 @@ namespace 数据记录仪配置工具
                         int index = dgv_从机.Rows.Add();
                         dgv_从机.Rows[index].Cells["dgv_序号"].Value = s单个从机.序号;
                         dgv_从机.Rows[index].Cells["dgv_从机地址"].Value = s单个从机.从机地址.PadLeft(2, '0');
-                        dgv_从机.Rows[index].Cells["dgv_起始地址"].Value = s单个从机.起始地址.ToString().PadLeft(4, '0');
+                        dgv_从机.Rows[index].Cells["dgv_起始地址"].Value = s单个从机.起始地址.PadLeft(4, '0');
                         dgv_从机.Rows[index].Cells["dgv_寄存器数量"].Value = s单个从机.寄存器数量;
                         dgv_从机.Rows[index].Cells["dgv_功能码"].Value = s单个从机.功能码;
                         dgv_从机.Rows[index].Cells["dgv_读取设备超时时间"].Value = s单个从机.读取设备超时时间;
@@ -320,19 +319,19 @@ namespace 数据记录仪配置工具
                     return;
                 }
 
-                int 删除的序号 = -1;
+                int 删除的行索引 = -1;
                 // Only the first selected row is taken, so a multi-row selection deletes one
                 // slave.
                 for (int i = 0; i < dgv_从机.Rows.Count; i++)
                 {
                     if (dgv_从机.Rows[i].Selected == true)
                     {
-                        删除的序号 = i;
+                        删除的行索引 = i;
                         break;
                     }
                 }
 
-                if (删除的序号 < 0)
+                if (删除的行索引 < 0)
                 {
                     dgv_从机.ClearSelection();
                     MessageBox.Show("没有选择要删除的从机!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -342,8 +341,8 @@ namespace 数据记录仪配置工具
                 string 序号, 从机地址;
 
                 // Value.ToString throws if the cell is null. The outer catch reports that.
-                序号 = dgv_从机.Rows[删除的序号].Cells["dgv_序号"].Value.ToString().Trim();
-                从机地址 = dgv_从机.Rows[删除的序号].Cells["dgv_从机地址"].Value.ToString().Trim();
+                序号 = dgv_从机.Rows[删除的行索引].Cells["dgv_序号"].Value.ToString().Trim();
+                从机地址 = dgv_从机.Rows[删除的行索引].Cells["dgv_从机地址"].Value.ToString().Trim();
 
              
 
@@ -356,9 +355,9 @@ namespace 数据记录仪配置工具
                     删除序号的详细参数(序号);
 
                     //--------删除此从机的信息.-----------------
-                    if (删除的序号 >= 0)
+                    if (删除的行索引 >= 0)
                     {
-                        dgv_从机.Rows.RemoveAt(删除的序号);
+                        dgv_从机.Rows.RemoveAt(删除的行索引);
                     }
                     dgv_从机.ClearSelection();
                     dgv_从机参数.ClearSelection();
@@ -798,7 +797,7 @@ namespace 数据记录仪配置工具
                             dgv.ClearSelection();
                             dgv_从机.ClearSelection();
 
-                            bool YN = false;
+                            bool b找到对应从机 = false;
                             // Selects the matching slave row, because btn修改从机_Click picks the
                             // slave through dgv_从机's selection.
                             for (int k = 0; k < dgv_从机.Rows.Count; k++)
@@ -806,14 +805,14 @@ namespace 数据记录仪配置工具
                                 if (当前行序号 == dgv_从机.Rows[k].Cells["dgv_序号"].Value.ToString())
                                 {
                                     dgv_从机.Rows[k].Selected = true;
-                                    YN = true;
+                                    b找到对应从机 = true;
                                     break;
                                 }
                             }
 
                             // The edit opens only if a slave row with this 序号 exists. Orphaned
                             // detail rows do nothing.
-                            if (YN)
+                            if (b找到对应从机)
                             {
                                 变更颜色_根据序号(当前行序号);
 
@@ -874,17 +873,17 @@ namespace 数据记录仪配置工具
                     return;
                 }
 
-                int 修改的序号 = -1;
+                int 修改的行索引 = -1;
                 for (int i = 0; i < dgv_从机.Rows.Count; i++)
                 {
                     if (dgv_从机.Rows[i].Selected == true)
                     {
-                        修改的序号 = i;
+                        修改的行索引 = i;
                         break;
                     }
                 }
 
-                if (修改的序号 < 0)
+                if (修改的行索引 < 0)
                 {
                     dgv_从机.ClearSelection();
                     MessageBox.Show("没有选择要删除的从机!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -894,8 +893,8 @@ namespace 数据记录仪配置工具
 
                 string 序号, 从机地址;
 
-                序号 = dgv_从机.Rows[修改的序号].Cells["dgv_序号"].Value.ToString().Trim();
-                从机地址 = dgv_从机.Rows[修改的序号].Cells["dgv_从机地址"].Value.ToString().Trim();
+                序号 = dgv_从机.Rows[修改的行索引].Cells["dgv_序号"].Value.ToString().Trim();
+                从机地址 = dgv_从机.Rows[修改的行索引].Cells["dgv_从机地址"].Value.ToString().Trim();
 
                 s单个从机.是否取消 = true;
                 s单个从机.序号 = 序号;
@@ -925,7 +924,7 @@ namespace 数据记录仪配置工具
 
                 frmConfig frmConfig = new frmConfig();
                 // If loading into the dialog fails, the dialog is disposed without being shown.
-                if (!载入修改的序号所有内容到修改界面(s单个从机.序号, 修改的序号, s单个从机.序号所在起始行, s单个从机.序号所在终止行, ref frmConfig))
+                if (!载入修改的序号所有内容到修改界面(s单个从机.序号, 修改的行索引, s单个从机.序号所在起始行, s单个从机.序号所在终止行, ref frmConfig))
                 {
                     frmConfig.Dispose();
                     frmConfig = null;
@@ -958,15 +957,15 @@ namespace 数据记录仪配置工具
                     // Changes are applied to the grids only after the dialog confirmed. It uses
                     // the block bounds found before the dialog opened, so the grid must not change
                     // while the dialog is open.
-                    修改序号的详细参数(修改的序号, s单个从机.序号, s单个从机.序号所在起始行, s单个从机.序号所在终止行);
+                    修改序号的详细参数(修改的行索引, s单个从机.序号, s单个从机.序号所在起始行, s单个从机.序号所在终止行);
 
                     dgv_从机参数.ClearSelection();
                     dgv_从机.ClearSelection();
                     // Reselects the edited slave so its block can be highlighted again after the
                     // detail rows changed.
-                    dgv_从机.Rows[修改的序号].Selected = true;
+                    dgv_从机.Rows[修改的行索引].Selected = true;
 
-                    序号 = dgv_从机.Rows[修改的序号].Cells["dgv_序号"].Value.ToString();
+                    序号 = dgv_从机.Rows[修改的行索引].Cells["dgv_序号"].Value.ToString();
                     变更颜色_根据序号(序号);
                 }
             }

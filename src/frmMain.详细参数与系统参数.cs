@@ -133,7 +133,7 @@ namespace 数据记录仪配置工具
                 dgv_从机.Rows[i_序号位置].Cells["dgv_从机地址"].Value = s单个从机.从机地址.PadLeft(2, '0');
                 // The start address is padded to four digits and the slave address to two, so 5 is
                 // shown as "0005" and "05".
-                dgv_从机.Rows[i_序号位置].Cells["dgv_起始地址"].Value = s单个从机.起始地址.ToString().PadLeft(4, '0');
+                dgv_从机.Rows[i_序号位置].Cells["dgv_起始地址"].Value = s单个从机.起始地址.PadLeft(4, '0');
                 dgv_从机.Rows[i_序号位置].Cells["dgv_寄存器数量"].Value = s单个从机.寄存器数量;
                 dgv_从机.Rows[i_序号位置].Cells["dgv_功能码"].Value = s单个从机.功能码;
                 dgv_从机.Rows[i_序号位置].Cells["dgv_读取设备超时时间"].Value = s单个从机.读取设备超时时间;

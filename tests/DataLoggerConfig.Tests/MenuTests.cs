@@ -84,7 +84,7 @@ namespace 数据记录仪配置工具.Tests
                     // Mono's RichTextBox writes plain text as ASCII, '?' for each Chinese character.
                     Assert.Equal(Regex.Replace(log.Text, "[^\\x00-\\x7F]", "?").Trim(), File.ReadAllText(csInit.CurrentDir + "temp.txt").Replace("\r", "").Trim());
                     log.AppendText("second line");
-                    Opened(() => Ui.Call(f, "lbl测试状态_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 1, 1, 0)));
+                    Opened(() => Ui.Call(f, "lbl通讯记录_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 1, 1, 0)));
                     Assert.EndsWith("second line", File.ReadAllText(csInit.CurrentDir + "temp.txt").Trim());
                     Ui.Click(f, "清空ToolStripMenuItem_Click");
                     Assert.Equal("", log.Text);
