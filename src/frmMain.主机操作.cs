@@ -129,8 +129,7 @@ namespace 数据记录仪配置工具
                 }
                 //组合时间
                 string S年月日 = this.Datetime_年月日.Value.ToString("yyyy-MM-dd");
-                DateTime D2 = this.Datetime_时分秒.Value;
-                string S时分秒 = D2.ToString("HH:mm:ss");
+                string S时分秒 = this.Datetime_时分秒.Value.ToString("HH:mm:ss");
                 string S时间 = S年月日 + " " + S时分秒;
                 // The first four characters are the year. Any year before 2020 is rejected, and
                 // 2020 itself is accepted.
@@ -400,7 +399,7 @@ namespace 数据记录仪配置工具
                 // Wait one second before the first poll so the device has started formatting.
                 csInit.Pause(1f);
                 int count = 0;
-                string flag = "";
+                string 系统状态 = "";
                 // Polls once per second. The loop ends as soon as the device answers a status
                 // request, which is taken to mean the format has finished.
                 while (true)
@@ -409,7 +408,7 @@ namespace 数据记录仪配置工具
                     // The label counts down from 59 on the first pass. It shows 0 at count 60 and
                     // -1 at count 61.
                     this.lbl格式化中_倒计时.Text = "格式化中... " + (60 - count).ToString() + " 秒";
-                    if (cls_SetCOM.取得系统状态(out flag, out SD卡状态))
+                    if (cls_SetCOM.取得系统状态(out 系统状态, out SD卡状态))
                     {
                         break;
                     }
@@ -756,8 +755,7 @@ namespace 数据记录仪配置工具
                         break;
                     }
                 }
-                bool ok = cls_SetCOM.读取主机配置参数到界面();
-                if (ok == false)
+                if (cls_SetCOM.读取主机配置参数到界面() == false)
                 {
                     btn取得主机配置参数到界面_参数设置.Enabled = true;
                     AppendRichbox_COM("Error ---> 取得主机配置参数失败,请检查设备接线或上电是否正常!" + Environment.NewLine);

@@ -146,7 +146,7 @@ namespace 数据记录仪配置工具
                 //先将所有内容都放进去,然后根据条数进行删除和新增内容
 
 
-                int i_所有操作完毕后的条数 = (中止_详细参数 - 起始_详细参数) + 1;//+1是因为数据的索引从0开始
+                int i_修改前的条数 = (中止_详细参数 - 起始_详细参数) + 1;//+1是因为数据的索引从0开始
                 /*
                  * 假设条数是10条，加入起始寄存器从0开始，则进行相减最终得到的是9
                  * 加入起始中止从0开始，则进行相减后的最终可以得到10个数据
@@ -156,9 +156,9 @@ namespace 数据记录仪配置工具
                 int itotal = 0;
                 // Same size: the rows are overwritten in place. Example: block 3..5 is 3 rows, and
                 // a new list of 3 fills rows 3, 4 and 5.
-                if (s单个从机.all从机参数.Count == i_所有操作完毕后的条数)////此修改的序号的条数 新增修改界面内的条数
+                if (s单个从机.all从机参数.Count == i_修改前的条数)////此修改的序号的条数 新增修改界面内的条数
                 {
-                    for (int i = 0; i < i_所有操作完毕后的条数; i++)
+                    for (int i = 0; i < i_修改前的条数; i++)
                     {
                         if (i == 0)
                         {
@@ -179,9 +179,9 @@ namespace 数据记录仪配置工具
                         dgv_从机参数.Rows[起始_详细参数 + i].Cells["dgv_数据前缀_从机参数"].Value = s单个从机.all从机参数[i].数据前缀;
                         dgv_从机参数.Rows[起始_详细参数 + i].Cells["dgv_数据后缀_从机参数"].Value = s单个从机.all从机参数[i].数据后缀;
                     }
-                    itotal = i_所有操作完毕后的条数;
+                    itotal = i_修改前的条数;
                 }
-                else if (s单个从机.all从机参数.Count < i_所有操作完毕后的条数)//删除
+                else if (s单个从机.all从机参数.Count < i_修改前的条数)//删除
                 {
                     // Shrinking: the first Count rows are overwritten, then the leftover tail is
                     // removed. Example: block 3..7 (5 rows) with a new list of 2 overwrites rows 3
@@ -225,7 +225,7 @@ namespace 数据记录仪配置工具
                 {
                     // Growing: the loop runs over the old row count, overwriting every existing
                     // row of the block with the first entries of the new list.
-                    for (int i = 0; i < i_所有操作完毕后的条数; i++)
+                    for (int i = 0; i < i_修改前的条数; i++)
                     {
                         if (i == 0)
                         {
@@ -251,23 +251,23 @@ namespace 数据记录仪配置工具
                     // slots move down rather than being overwritten. Example: block 3..5 with a
                     // new list of 5 inserts 2 rows at index 6, filled from list entries 3 and 4.
                     int iStart插入下行 = 中止_详细参数 + 1;
-                    int iCount = s单个从机.all从机参数.Count - i_所有操作完毕后的条数;
+                    int iCount = s单个从机.all从机参数.Count - i_修改前的条数;
                     dgv_从机参数.Rows.Insert(iStart插入下行, iCount);
                     //插入新行后,再根据索引进行修改设置
                     for (int i = 0; i < iCount; i++)
                     {
                         // Inserted rows are continuations, so their slot cell is always "".
                         dgv_从机参数.Rows[iStart插入下行 + i].Cells["dgv_序号_从机参数"].Value = "";
-                        dgv_从机参数.Rows[iStart插入下行 + i].Cells["dgv_起始地址_从机参数"].Value = s单个从机.all从机参数[i_所有操作完毕后的条数 + i].起始地址;
-                        dgv_从机参数.Rows[iStart插入下行 + i].Cells["dgv_数据类型_从机参数"].Value = s单个从机.all从机参数[i_所有操作完毕后的条数 + i].数据类型;
-                        dgv_从机参数.Rows[iStart插入下行 + i].Cells["dgv_数据列名称_从机参数"].Value = s单个从机.all从机参数[i_所有操作完毕后的条数 + i].数据列名称;
-                        dgv_从机参数.Rows[iStart插入下行 + i].Cells["dgv_数据大小端_从机参数"].Value = s单个从机.all从机参数[i_所有操作完毕后的条数 + i].数据大小端选择;
-                        dgv_从机参数.Rows[iStart插入下行 + i].Cells["dgv_高低字节交换_从机参数"].Value = s单个从机.all从机参数[i_所有操作完毕后的条数 + i].高低字节交换;
-                        dgv_从机参数.Rows[iStart插入下行 + i].Cells["dgv_记录格式_从机参数"].Value = s单个从机.all从机参数[i_所有操作完毕后的条数 + i].记录格式;
-                        dgv_从机参数.Rows[iStart插入下行 + i].Cells["dgv_小数位数_从机参数"].Value = s单个从机.all从机参数[i_所有操作完毕后的条数 + i].小数位数;
-                        dgv_从机参数.Rows[iStart插入下行 + i].Cells["dgv_数据格式化宽度_从机参数"].Value = s单个从机.all从机参数[i_所有操作完毕后的条数 + i].数据格式化宽度;
-                        dgv_从机参数.Rows[iStart插入下行 + i].Cells["dgv_数据前缀_从机参数"].Value = s单个从机.all从机参数[i_所有操作完毕后的条数 + i].数据前缀;
-                        dgv_从机参数.Rows[iStart插入下行 + i].Cells["dgv_数据后缀_从机参数"].Value = s单个从机.all从机参数[i_所有操作完毕后的条数 + i].数据后缀;
+                        dgv_从机参数.Rows[iStart插入下行 + i].Cells["dgv_起始地址_从机参数"].Value = s单个从机.all从机参数[i_修改前的条数 + i].起始地址;
+                        dgv_从机参数.Rows[iStart插入下行 + i].Cells["dgv_数据类型_从机参数"].Value = s单个从机.all从机参数[i_修改前的条数 + i].数据类型;
+                        dgv_从机参数.Rows[iStart插入下行 + i].Cells["dgv_数据列名称_从机参数"].Value = s单个从机.all从机参数[i_修改前的条数 + i].数据列名称;
+                        dgv_从机参数.Rows[iStart插入下行 + i].Cells["dgv_数据大小端_从机参数"].Value = s单个从机.all从机参数[i_修改前的条数 + i].数据大小端选择;
+                        dgv_从机参数.Rows[iStart插入下行 + i].Cells["dgv_高低字节交换_从机参数"].Value = s单个从机.all从机参数[i_修改前的条数 + i].高低字节交换;
+                        dgv_从机参数.Rows[iStart插入下行 + i].Cells["dgv_记录格式_从机参数"].Value = s单个从机.all从机参数[i_修改前的条数 + i].记录格式;
+                        dgv_从机参数.Rows[iStart插入下行 + i].Cells["dgv_小数位数_从机参数"].Value = s单个从机.all从机参数[i_修改前的条数 + i].小数位数;
+                        dgv_从机参数.Rows[iStart插入下行 + i].Cells["dgv_数据格式化宽度_从机参数"].Value = s单个从机.all从机参数[i_修改前的条数 + i].数据格式化宽度;
+                        dgv_从机参数.Rows[iStart插入下行 + i].Cells["dgv_数据前缀_从机参数"].Value = s单个从机.all从机参数[i_修改前的条数 + i].数据前缀;
+                        dgv_从机参数.Rows[iStart插入下行 + i].Cells["dgv_数据后缀_从机参数"].Value = s单个从机.all从机参数[i_修改前的条数 + i].数据后缀;
                     }
 
                     // After growing, the reported count is the new list size, not the old block
@@ -428,14 +428,14 @@ namespace 数据记录仪配置工具
             // the slot cells of dgv_从机.
             try
             {
-                string[] str剩余十个序号 = new string[10] { "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", };
+                string[] str全部十个序号 = new string[10] { "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", };
 
-                List<string> list总共十个序号 = new List<string>();
+                List<string> list剩余序号 = new List<string>();
 
                 // The candidate list is rebuilt on every call, so slot numbers freed by deletions
                 // become available again.
-                list总共十个序号.Clear();//点击查询按钮的时候把十个序号全部添加进去
-                list总共十个序号.AddRange(str剩余十个序号);
+                list剩余序号.Clear();//点击查询按钮的时候把十个序号全部添加进去
+                list剩余序号.AddRange(str全部十个序号);
 
                 for (int i = 0; i < dgv_从机.Rows.Count; i++)
                 {
@@ -443,16 +443,16 @@ namespace 数据记录仪配置工具
                     string str临时序号 = dgv_从机.Rows[i].Cells["dgv_序号"].Value.ToString().Trim();
                     if (str临时序号 != "")
                     {
-                        if (list总共十个序号.Contains(str临时序号))
+                        if (list剩余序号.Contains(str临时序号))
                         {
-                            list总共十个序号.Remove(str临时序号);
+                            list剩余序号.Remove(str临时序号);
                         }
                     }
                 }// List<string> strList先去除已经存在的序号
 
                 // List order makes "1" the first choice. When all ten numbers are taken, indexing
                 // [0] throws and the caller receives "".
-                return (list总共十个序号[0].ToString());
+                return list剩余序号[0];
             }
             catch(Exception ex)
             {

@@ -65,7 +65,7 @@ namespace 数据记录仪配置工具
 
                 // The row index and serial number are passed together with the resolved range of
                 // rows in the detail table.
-                bool b预览 = cls_JSS.读取参数文件到预览界面_单个从机_参数设置(i, str阅读序号, 起始从机行, 中止从机行);
+                cls_JSS.读取参数文件到预览界面_单个从机_参数设置(i, str阅读序号, 起始从机行, 中止从机行);
             }
             catch (Exception ex)
             {
@@ -92,7 +92,7 @@ namespace 数据记录仪配置工具
                     return;
                 }
 
-                bool b预览 = cls_JSS.读取参数文件到预览界面_全部从机_参数设置();
+                cls_JSS.读取参数文件到预览界面_全部从机_参数设置();
             }
             catch (Exception ex)
             {
@@ -229,7 +229,7 @@ namespace 数据记录仪配置工具
                 if (dgv_系统参数.Rows.Count < 1) { MessageBox.Show("系统参数不能为空!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error); return false; }
                 for (int i = 0; i < dgv_系统参数.Rows.Count; i++)
                 {
-                    string str1 = dgv_系统参数.Rows[i].Cells["dgv_参数名称_系统参数"].Value.ToString();
+                    string str参数名称 = dgv_系统参数.Rows[i].Cells["dgv_参数名称_系统参数"].Value.ToString();
                     // This null check happens before ToString. The name cell read just above has
                     // no such check, so a null name throws and is reported by the catch.
                     if (dgv_系统参数.Rows[i].Cells["dgv_值_系统参数"].Value == null)
@@ -239,7 +239,7 @@ namespace 数据记录仪配置工具
                         dgv_系统参数.BeginEdit(false);
                         return false;
                     }
-                    string str2 = dgv_系统参数.Rows[i].Cells["dgv_值_系统参数"].Value.ToString();
+                    string str参数值 = dgv_系统参数.Rows[i].Cells["dgv_值_系统参数"].Value.ToString();
                     if (i == 0 || i == 1 || i == 2 || i == 3 || i == 7 || i == 8)
                     {
                         if (i == 0)
@@ -247,9 +247,9 @@ namespace 数据记录仪配置工具
                             // csInit.IsDigital is checked first, so the int.Parse calls only run
                             // on values that pass it. Accepted baud rates run from 4800 to 921600
                             // inclusive.
-                            if (!csInit.IsDigital(str2) || int.Parse(str2) < 4800 || int.Parse(str2) > 921600)
+                            if (!csInit.IsDigital(str参数值) || int.Parse(str参数值) < 4800 || int.Parse(str参数值) > 921600)
                             {
-                                MessageBox.Show("波特率范围必须为4800~921600之间的数字." + Environment.NewLine + "系统参数名称: " + str1 + Environment.NewLine + "系统参数值: " + str2, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                MessageBox.Show("波特率范围必须为4800~921600之间的数字." + Environment.NewLine + "系统参数名称: " + str参数名称 + Environment.NewLine + "系统参数值: " + str参数值, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 dgv_系统参数.CurrentCell = dgv_系统参数.Rows[i].Cells["dgv_值_系统参数"];
                                 dgv_系统参数.BeginEdit(false);
                                 return false;
@@ -257,9 +257,9 @@ namespace 数据记录仪配置工具
                         }
                         else
                         {
-                            if (!判断数据源(str1,str2))
+                            if (!判断数据源(str参数名称,str参数值))
                             {
-                                MessageBox.Show("当前系统参数的值必须选择,不能随意输入." + Environment.NewLine + "系统参数名称: " + str1 + Environment.NewLine + "系统参数值: " + str2, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                MessageBox.Show("当前系统参数的值必须选择,不能随意输入." + Environment.NewLine + "系统参数名称: " + str参数名称 + Environment.NewLine + "系统参数值: " + str参数值, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 dgv_系统参数.CurrentCell = dgv_系统参数.Rows[i].Cells["dgv_值_系统参数"];
                                 dgv_系统参数.BeginEdit(false);
                                 return false;
@@ -269,15 +269,15 @@ namespace 数据记录仪配置工具
                     else if (i == 4)
                     {
                         // A numeric 0 is rewritten to the daily-rollover text in the cell, but
-                        // str2 still holds "0" and passes the next test as a digit string. Any
+                        // str参数值 still holds "0" and passes the next test as a digit string. Any
                         // other integer is kept as a record count.
-                        if (csInit.IsDigital(str2) && int.Parse(str2) == 0)
+                        if (csInit.IsDigital(str参数值) && int.Parse(str参数值) == 0)
                         {
                             dgv_系统参数.Rows[i].Cells["dgv_值_系统参数"].Value = "每天0点自动新建文件";
                         }
-                        if (str2 != "每天0点自动新建文件" && !csInit.IsDigital(str2))
+                        if (str参数值 != "每天0点自动新建文件" && !csInit.IsDigital(str参数值))
                         {
-                            MessageBox.Show("当前系统参数的值不能为空,必须为'每天0点自动新建文件'或'指定条数自动新建文件'的整数,不能随意输入." + Environment.NewLine + "系统参数名称: " + str1 + Environment.NewLine + "系统参数值: " + str2, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show("当前系统参数的值不能为空,必须为'每天0点自动新建文件'或'指定条数自动新建文件'的整数,不能随意输入." + Environment.NewLine + "系统参数名称: " + str参数名称 + Environment.NewLine + "系统参数值: " + str参数值, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             dgv_系统参数.CurrentCell = dgv_系统参数.Rows[i].Cells["dgv_值_系统参数"];
                             dgv_系统参数.BeginEdit(false);
                             return false;
@@ -285,16 +285,16 @@ namespace 数据记录仪配置工具
                     }
                     else if (i == 6)
                     {
-                        if (str2 == "" || !csInit.IsDigital(str2) || int.Parse(str2) < 1000)
+                        if (str参数值 == "" || !csInit.IsDigital(str参数值) || int.Parse(str参数值) < 1000)
                         {
-                            MessageBox.Show("当前系统参数的值不能为空,必须为大于1000(1000毫秒),不能随意输入." + Environment.NewLine + "系统参数名称: " + str1 + Environment.NewLine + "系统参数值: " + str2, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show("当前系统参数的值不能为空,必须为大于1000(1000毫秒),不能随意输入." + Environment.NewLine + "系统参数名称: " + str参数名称 + Environment.NewLine + "系统参数值: " + str参数值, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             dgv_系统参数.CurrentCell = dgv_系统参数.Rows[i].Cells["dgv_值_系统参数"];
                             dgv_系统参数.BeginEdit(false);
                             return false;
                         }
                         // The value is written back as a canonical integer, so "01500" becomes
                         // "1500".
-                        dgv_系统参数.Rows[i].Cells["dgv_值_系统参数"].Value = int.Parse(str2).ToString();
+                        dgv_系统参数.Rows[i].Cells["dgv_值_系统参数"].Value = int.Parse(str参数值).ToString();
                     }
                     else if (i == 5)
                     {
@@ -309,8 +309,8 @@ namespace 数据记录仪配置工具
                                 // page, not in characters. Under a double-byte code page each
                                 // Chinese character counts as 2 bytes, so 16 Chinese characters is
                                 // the maximum.
-                                int int1 = Encoding.Default.GetBytes(dgv_系统参数.Rows[i].Cells["dgv_值_系统参数"].Value.ToString()).Length;
-                                if (int1 > 32)
+                                int int字节数 = Encoding.Default.GetBytes(dgv_系统参数.Rows[i].Cells["dgv_值_系统参数"].Value.ToString()).Length;
+                                if (int字节数 > 32)
                                 {
                                     dgv_系统参数.Focus();
                                     dgv_系统参数.Rows[i].Selected = true;
